@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class CryCrane : MonoBehaviour {
+
+    public GameObject CryBird;
+    public float CryPoint;
+    public AudioClip BirdSound;
+    void Start () {
+	
+	}
+
+    void Update()
+    {
+        // Plays whenever x is within 0.5 units of CryPoint, so the clip restarts every frame spent
+        // in that window.
+        if (this.transform.position.x > CryPoint - 0.5f)
+        {
+            if (this.transform.position.x < CryPoint + 0.5f)
+            {
+                CryBird.GetComponent<AudioSource>().enabled = true;
+                CryBird.GetComponent<AudioSource>().clip = BirdSound;
+                CryBird.GetComponent<AudioSource>().Play();
+            }
+        }
+    }
+}
