@@ -233,15 +233,22 @@ namespace UnityEngine
 		{
 			if (go.destroyed) return;
 			foreach (Transform child in go.transform.children.ToArray()) Remove(child.gameObject);
-			foreach (Component c in go.components.ToArray()) Remove(c);
+			Transform parent = go.transform.parent;
+			if (parent != null) parent.children.Remove(go.transform);
+			foreach (Component c in go.components) Forget(c);
 			go.destroyed = true;
 			objects.Remove(go);
 		}
 
 		static void Remove(Component c)
 		{
-			c.destroyed = true;
 			c.go.components.Remove(c);
+			Forget(c);
+		}
+
+		static void Forget(Component c)
+		{
+			c.destroyed = true;
 			components.Remove(c);
 			MonoBehaviour m = c as MonoBehaviour;
 			if (m != null) waits.Remove(m);
