@@ -3,3 +3,4 @@
 namespace UnityEngine.UI { internal static class Marker { } }
 namespace UnityEngine.SocialPlatforms { internal static class Marker { } }
 namespace UnityEngine.SceneManagement { internal static class Marker { } }
+
