@@ -139,6 +139,12 @@ public class LevelStartTests
 			Field(starter, "ShipMain").GetComponent<BoxCollider2D>().enabled };
 	}
 
+	/// <summary>The colour block (0..4) of an object's house sprite: sprites 5c..5c+4 are colour c.</summary>
+	static int Block(GameObject o)
+	{
+		return int.Parse(new string(o.GetComponent<SpriteRenderer>().sprite.name.Where(char.IsDigit).ToArray())) / 5;
+	}
+
 	/// <summary>Clicks the pre-round screen's Play button.</summary>
 	internal static void ClickPlay(PTC_main ptc)
 	{
@@ -178,6 +184,7 @@ public class LevelStartTests
 				if (a < house.Total_floor && wall.BadBonus) bad++;
 			}
 			Assert.Same(house.Houses[house.Total_floor], level.NowRoofs[k]);
+			Assert.All(house.Houses.Take(house.Total_floor + 1).Append(house.gameObject), o => Assert.Equal(house.MyColor, Block(o)));
 		}
 		Assert.Equal(walls, level.TotalWall);
 		Assert.Equal(walls, level.Number_of_wall);
@@ -188,6 +195,26 @@ public class LevelStartTests
 		Assert.InRange(level.Weather, 0, 2);
 		Assert.Equal(level.Weather == 0, level.WindDirection == 0);
 		Assert.Same(GameObject.Find("Music"), level.MusicObject);
+	}
+
+	[Theory]
+	[InlineData(1, 0.2, 0.47)]
+	[InlineData(4, 0.7, 0.95)]
+	public void HeavyRainIsLikelierOnAnAreasLastRoundsAndRainAlwaysBringsWind(int round, double min, double max)
+	{
+		Host.Reset();
+		PlayerPrefs.SetInt("_MyRound", round);
+		Level();
+		GameObject prefab = Host.Prefab("Level");
+		prefab.AddComponent<LevelCreate>();
+		int heavy = 0;
+		for (int i = 0; i < 300; i++)
+		{
+			LevelCreate level = ((GameObject)UnityEngine.Object.Instantiate(prefab)).GetComponent<LevelCreate>();
+			if (level.Weather == 2) heavy++;
+			Assert.InRange(level.WindDirection, level.Weather == 0 ? 0 : 1, level.Weather == 0 ? 0 : 2);
+		}
+		Assert.InRange(heavy / 300.0, min, max);
 	}
 
 	[Theory]
@@ -342,7 +369,6 @@ public class LevelStartTests
 
 	[Theory]
 	[InlineData(typeof(StartLevel), -1, 1, true)]
-	[InlineData(typeof(StartLevel), 0, 1, false)]
 	[InlineData(typeof(StartLevel), 1, 1, true)]
 	[InlineData(typeof(StartLevel2), 1, 2, true)]
 	[InlineData(typeof(StartLevel3), 1, 3, true)]

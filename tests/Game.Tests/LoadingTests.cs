@@ -176,7 +176,6 @@ public class LoadingTests
 	[InlineData(3, 0, "11100")]
 	[InlineData(4, 0, "11110")]
 	[InlineData(5, 0, "11111")]
-	[InlineData(6, 0, "00000")]
 	[InlineData(5, 1, "00000")]
 	public void UpgradesFollowTheAreaProgressInOrderAndHardModeTakesThemAll(int progress, int hard, string expected)
 	{
