@@ -348,10 +348,6 @@ public class Aircraft : MonoBehaviour {
 
                         BodyShip.GetComponent<Plane_Landing>().enabled = true;
                         
-                        // Landing bonus: 100 per remaining height step, so a NowHeight of 8 gives
-                        // 800.
-                        levelCreate.NewScore("Bonus", NowHeight * 100);
-                        levelCreate.BonusForHight = NowHeight * 100;
                     }
                 }
             }

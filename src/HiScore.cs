@@ -89,8 +89,7 @@ public class HiScore : MonoBehaviour {
             HiScoreThisLevel[1].GetComponent<TextMesh>().text = "" + nowScore;
         }
 
-        // These values are overwritten below. The texts that remain are the score minus the height
-        // bonus, and nowScore as the total.
+        // The score line is overwritten below with the score minus the height bonus.
         NowScore[0].GetComponent<TextMesh>().text = "" + nowScore;
         NowScore[1].GetComponent<TextMesh>().text = "" + nowScore;
         AllScore[0].GetComponent<TextMesh>().text = "" + allScore;
@@ -103,8 +102,8 @@ public class HiScore : MonoBehaviour {
         NowScore[0].GetComponent<TextMesh>().text = "" + (nowScore - bonusForHight);
         NowScore[1].GetComponent<TextMesh>().text = "" + (nowScore - bonusForHight);
 
-        AllScore[0].GetComponent<TextMesh>().text = "" + nowScore;
-        AllScore[1].GetComponent<TextMesh>().text = "" + nowScore;
+        AllScore[0].GetComponent<TextMesh>().text = "" + allScore;
+        AllScore[1].GetComponent<TextMesh>().text = "" + allScore;
 
         // Called on every Start, including when the old record was not beaten. The two scores are
         // passed so LevelCreate can compare them itself.

@@ -168,11 +168,11 @@ public class Plane_Landing : MonoBehaviour {
 
 				// A new best for this round replaces the stored round score. Otherwise only the
 				// saved total is shown. For example, best 300, now 500 and total 1000 give a
-				// displayed allScore of 1200.
+				// displayed and saved allScore of 1200.
 				if (hi.nowScore > hi.hiScoreThisLevel) {
 					hi.allScore = hi.nowScore - hi.hiScoreThisLevel + PlayerPrefs.GetInt ("_MyScore");
 					PlayerPrefs.SetInt ("_ScoresLevel" + levelCreate.NowRound, levelCreate.NowScore);
-					PlayerPrefs.SetInt ("_MyScore", PlayerPrefs.GetInt ("_MyScore") + levelCreate.NowScore);
+					PlayerPrefs.SetInt ("_MyScore", hi.allScore);
 				} else {
 					hi.allScore = PlayerPrefs.GetInt ("_MyScore");
 				}
