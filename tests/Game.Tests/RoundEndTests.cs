@@ -243,4 +243,279 @@ public class RoundEndTests
 		Host.Frame();
 		Assert.Equal(crowd.StartPosition, crowd.transform.position);
 	}
+	// The score screen of one language pair: eight label and value pairs (shadow, text).
+	static GameObject ScoreScreen(string name)
+	{
+		HiScore hi = Off(Obj(name, typeof(HiScore))).GetComponent<HiScore>();
+		GameObject[][] pairs = Enumerable.Range(0, 8).Select(i => Many(2, name + i, typeof(TextMesh))).ToArray();
+		hi.NameHiScoreThisLevel = pairs[0]; hi.NameNowScore = pairs[1]; hi.NameAllScore = pairs[2]; hi.NameBonusForHight = pairs[3];
+		hi.HiScoreThisLevel = pairs[4]; hi.NowScore = pairs[5]; hi.AllScore = pairs[6]; hi.BonusForHight = pairs[7];
+		hi.TextObj = pairs.SelectMany(p => p).ToArray();
+		hi.Step = 1;
+		return hi.gameObject;
+	}
+
+	// What Plane_Landing and its timer find, on a round of the given area.
+	static Plane_Landing Landing(int pack, int round = 3)
+	{
+		Round(pack, round);
+		Plane_Landing landing = ship.GetComponent<Plane_Landing>();
+		landing.Pack1 = pack == 1; landing.Pack2 = pack == 2; landing.Pack3 = pack == 3; landing.Pack4 = pack == 4; landing.Pack5 = pack == 5;
+		landing.Air = air.gameObject;
+		landing.Pilot = Obj("Pilot", typeof(Pilot), typeof(BoxCollider2D));
+		landing.Cam = GameObject.Find("Main Camera");
+		landing.Cam.AddComponent<TrackingCamera>().enabled = false;
+		landing.Cam.AddComponent<TrackingCameraD>().enabled = false;
+		landing.Cam.GetComponent<TrackingCamera>().Sheep = landing.Cam.GetComponent<TrackingCameraD>().Sheep = ship;
+		landing.Cam.GetComponent<TrackingCamera>().speed = landing.Cam.GetComponent<TrackingCameraD>().speed = 2;
+		landing.GameTimerToTheEnd = Obj("GameTimerToTheEnd", typeof(GameTimerToTheEnd));
+		landing.GameTimerToTheEnd.GetComponent<GameTimerToTheEnd>().ObjectWithPause = level.gameObject;
+		landing.AirAudio = Obj("AirAudio", typeof(AudioSource));
+		landing.TextHiScore = new[] { ScoreScreen("HiEng"), ScoreScreen("HiEsp") };
+		ship.transform.position = landing.StartPosition = new Vector3(-10, 0, 0);
+		landing.EndPosition1 = new Vector3(-2, -3, 0);
+		landing.EndPosition2 = new Vector3(6, -3, 0);
+		landing.speed = 4;
+		return landing;
+	}
+
+	// The round as the last bomb leaves it: every house down, the stars and score it earned.
+	static void LastHouseDown(int score, int height, int stars)
+	{
+		Host.Frame();
+		level.NowScore = score;
+		air.NowHeight = height;
+		level.StarsOpen = stars;
+		level.StarAllLevel = true;
+	}
+
+	static string Shown(GameObject screen, Func<HiScore, GameObject[]> line)
+	{
+		return Scene.TextOf(line(screen.GetComponent<HiScore>())[1]);
+	}
+
+	[Fact]
+	public void LandingShowsTheScoreSavesProgressAndLoadsTheNextLoadingScreen()
+	{
+		Plane_Landing landing = Landing(1);
+		PlayerPrefs.SetInt("_ScoresLevel3", 300);
+		PlayerPrefs.SetInt("_MyScore", 1000);
+		PlayerPrefs.SetInt("_Level3", 1);
+		PlayerPrefs.SetInt("_L1", 2);
+		PlayerPrefs.SetInt("_NowOpenRound", 3);
+		LastHouseDown(400, 2, 3);
+		Host.Frame();
+		Assert.True(landing.enabled);
+		Scene.Frames(2);
+
+		GameObject screen = landing.TextHiScore[0];
+		Assert.True(screen.activeSelf);
+		Assert.Equal(600, level.NowScore);
+		Assert.Equal("Hi-Score of the level:", Shown(screen, h => h.NameHiScoreThisLevel));
+		Assert.Equal("600", Shown(screen, h => h.HiScoreThisLevel));
+		Assert.Equal("400", Shown(screen, h => h.NowScore));
+		Assert.Equal("200", Shown(screen, h => h.BonusForHight));
+		Assert.Equal("1300", Shown(screen, h => h.AllScore));
+		Assert.Equal(600, PlayerPrefs.GetInt("_ScoresLevel3"));
+		Assert.Equal(1300, PlayerPrefs.GetInt("_MyScore"));
+		Assert.Equal(3, PlayerPrefs.GetInt("_Level3"));
+		Assert.Equal(3, PlayerPrefs.GetInt("_L1"));
+		Assert.Equal(4, PlayerPrefs.GetInt("_NowOpenRound"));
+		Assert.False(air.enabled);
+		Assert.False(Col(landing.Pilot).enabled);
+		Assert.True(landing.Cam.GetComponent<TrackingCamera>().enabled);
+
+		Scene.Frames(330);
+		Assert.Equal(landing.EndPosition2, ship.transform.position);
+		Assert.Equal(level.Landing, Src(landing.AirAudio).clip);
+		Assert.True(landing.Cam.transform.position.x > 0);
+		Scene.Frames(150);
+		Assert.Equal(level.StopMachine, Src(landing.AirAudio).clip);
+		Assert.Equal(-1, Host.LoadedLevel);
+		Scene.Frames(50);
+		Assert.Equal(3, Host.LoadedLevel);
+		Assert.Equal(4, PlayerPrefs.GetInt("_MyRound"));
+	}
+	// The plane has landed: Plane_Landing and the score screen have started.
+	static Plane_Landing Landed(int pack, int round, int score, int stars)
+	{
+		Plane_Landing landing = Landing(pack, round);
+		LastHouseDown(score, 1, stars);
+		Scene.Frames(3);
+		return landing;
+	}
+
+	[Theory]
+	[InlineData(1, 300, "500", "1200", 500, 1200)]
+	[InlineData(2, 700, "700", "1000", 700, 1000)]
+	[InlineData(4, 500, "500", "1000", 500, 1000)]
+	public void OnlyANewRecordReplacesTheRoundScoreAndTheTotalSavedIsTheOneShown(int lang, int record, string shownRecord, string total, int savedRecord, int savedTotal)
+	{
+		Landing(1);
+		PlayerPrefs.SetInt("_MyLang", lang);
+		PlayerPrefs.SetInt("_ScoresLevel3", record);
+		PlayerPrefs.SetInt("_MyScore", 1000);
+		LastHouseDown(400, 1, 1);
+		Scene.Frames(3);
+
+		GameObject screen = GameObject.Find(lang == 1 ? "HiEng" : "HiEsp");
+		Assert.Equal(new[] { "", "Hi-Score of the level:", "Topleistung auf diesem Level:", "", "El récord del nivel:" }[lang], Shown(screen, h => h.NameHiScoreThisLevel));
+		Assert.Equal(shownRecord, Shown(screen, h => h.HiScoreThisLevel));
+		Assert.Equal(total, Shown(screen, h => h.AllScore));
+		Assert.Equal(savedRecord, PlayerPrefs.GetInt("_ScoresLevel3"));
+		Assert.Equal(savedTotal, PlayerPrefs.GetInt("_MyScore"));
+	}
+
+	[Theory]
+	[InlineData(1)]
+	[InlineData(2)]
+	public void TheHeightBonusIsAddedOnceOnEitherCourse(int pack)
+	{
+		Landed(pack, 3, 400, 1);
+
+		Assert.Equal(500, level.NowScore);
+		Assert.Equal("400", Shown(GameObject.Find("HiEng"), h => h.NowScore));
+		Assert.Equal("100", Shown(GameObject.Find("HiEng"), h => h.BonusForHight));
+	}
+
+	[Theory]
+	[InlineData(3, 0)]
+	[InlineData(4, 4)]
+	[InlineData(9, 9)]
+	[InlineData(14, 10)]
+	[InlineData(19, 11)]
+	[InlineData(24, 12)]
+	public void TheLastRoundOfAnAreaPicksItsBoss(int round, int boss)
+	{
+		Landed(1, round, 400, 1);
+
+		Assert.Equal(boss, PlayerPrefs.GetInt("_BossLevel"));
+		Assert.Equal(round + 1, PlayerPrefs.GetInt("_NowOpenRound"));
+	}
+
+	[Theory]
+	[InlineData(7, 1, 3, 3, "_L2", 1)]
+	[InlineData(7, 3, 3, 3, "_L2", 0)]
+	[InlineData(12, 2, 1, 2, "_L3", 0)]
+	[InlineData(22, 0, 3, 3, "_L5", 1)]
+	public void StarsOnlyRiseAndAFirstThreeStarRunCountsForTheArea(int round, int before, int stars, int saved, string area, int count)
+	{
+		Landing(1, round);
+		PlayerPrefs.SetInt("_Level" + round, before);
+		LastHouseDown(400, 1, stars);
+		Scene.Frames(3);
+
+		Assert.Equal(saved, PlayerPrefs.GetInt("_Level" + round));
+		Assert.Equal(count, PlayerPrefs.GetInt(area));
+	}
+
+	[Fact]
+	public void ABossLandingSkipsTheScoreScreenAndSavesTheRoundAfterTheBoss()
+	{
+		Plane_Landing landing = Landing(1, 4);
+		level.Boss = true;
+		landing.BossLevel = 4;
+		landing.BossLevelNextLevel = 5;
+		LastHouseDown(400, 1, 1);
+		Scene.Frames(3);
+
+		Assert.True(landing.enabled);
+		Assert.False(landing.TextHiScore[0].activeSelf);
+		Assert.Equal(400, level.NowScore);
+		Assert.Equal(1, PlayerPrefs.GetInt("BossYes4"));
+		Assert.Equal(5, PlayerPrefs.GetInt("_MyRound"));
+		Assert.Equal(0, PlayerPrefs.GetInt("_BossLevel"));
+	}
+	static GameTimerToTheEnd Timer()
+	{
+		GameTimerToTheEnd timer = Obj("GameTimerToTheEnd", typeof(GameTimerToTheEnd)).GetComponent<GameTimerToTheEnd>();
+		timer.ObjectWithPause = level.gameObject;
+		return timer;
+	}
+
+	[Theory]
+	[InlineData(false, false, false, 3, 4, 0)]
+	[InlineData(true, false, false, 3, 3, 0)]
+	[InlineData(false, true, false, 1, 3, 0)]
+	[InlineData(false, true, true, 1, 3, 1)]
+	public void AfterItsUnpausedTimerTheRoundLoadsTheNextLoadingScreenOrTheMenu(bool boss, bool bonus, bool demo, int loaded, int round, int demoEnd)
+	{
+		Round(1);
+		GameTimerToTheEnd timer = Timer();
+		timer.BonusLevel = bonus;
+		timer.EndDemo = demo;
+		level.Boss = boss;
+		Host.Frame();
+		timer.Go = true; // as Plane_Landing sets it
+
+		Scene.Frames(150);
+		level.Pause = true;
+		Scene.Frames(100);
+		Assert.Equal(-1, Host.LoadedLevel);
+		level.Pause = false;
+		Scene.Frames(60);
+		Assert.Equal(loaded, Host.LoadedLevel);
+		Assert.Equal(round, PlayerPrefs.GetInt("_MyRound"));
+		Assert.Equal(demoEnd, PlayerPrefs.GetInt("_DemoLevel"));
+	}
+
+	[Fact]
+	public void AfterTheLastBossTheWinScreenFadesInSwapsTheLevelAndFiresTheSalutes()
+	{
+		Round(1);
+		GameTimerToTheEnd timer = Timer();
+		timer.LastBoss = true;
+		WinGame win = Off(Obj("WinGame", typeof(WinGame), typeof(SpriteRenderer))).GetComponent<WinGame>();
+		timer.WinGame = win.gameObject;
+		win._sprite = win.GetComponent<SpriteRenderer>();
+		win._sprite.color = new Color(1, 1, 1, 0);
+		win.On = true; win.See = 0;
+		win.GameLevel = Obj("GameLevel");
+		win.CameraGame = GameObject.Find("Main Camera");
+		win.Exit = Off(Obj("Exit"));
+		win.CameraGame.transform.parent = win.Exit.transform.parent = win.GameLevel.transform;
+		win.Comet = Obj("Comet"); win.Shards = Obj("Shards"); win.CometPart = Obj("CometPart"); win.BossBody = Obj("Boss");
+		win.WinRenderer = Off(Obj("WinRenderer"));
+		win.Babka = Obj("Babka", typeof(AudioSource));
+		Src(win.Babka).enabled = false;
+		win.WinClip = Scene.Clip("win");
+		win.WinClip.length = 60;
+		Salut salut = Off(Obj("Salut", typeof(Salut))).GetComponent<Salut>();
+		win.Salutes = new[] { salut.gameObject, Off(Obj("Salut1")), Off(Obj("Salut2")) };
+		salut.Salutes = Many(2, "Burst", typeof(ParticleSystem));
+		salut.totalSalutes = 2; salut.EndTime = 99.5f; salut.EndSal = 3;
+		salut.Xmin = -5; salut.Xmax = 5; salut.Ymin = 1; salut.Ymax = 3;
+		salut.Lang = Many(5, "TheEnd").Select(Off).ToArray();
+		Host.Frame();
+		timer.Go = true;
+
+		Scene.Frames(201);
+		Assert.True(win.gameObject.activeSelf);
+		Assert.False(timer.enabled);
+		Assert.Equal(-1, Host.LoadedLevel);
+		Scene.Frames(20);
+		Assert.InRange(win._sprite.color.a, 0.3f, 0.9f);
+		Assert.True(win.GameLevel.activeSelf);
+		Scene.Frames(20);
+		Assert.True(win.WinRenderer.activeSelf);
+		Assert.False(win.GameLevel.activeSelf);
+		Assert.False(win.BossBody.activeSelf || win.Shards.activeSelf);
+		Assert.True(win.Exit.activeInHierarchy && win.CameraGame.activeInHierarchy);
+		Assert.Equal(win.WinClip, music.GetComponent<AudioSource>().clip);
+		Assert.True(music.GetComponent<AudioSource>().isPlaying);
+		Assert.False(salut.gameObject.activeSelf);
+		Scene.Frames(50);
+		Assert.Equal(0, win._sprite.color.a);
+		Assert.False(win.Comet.activeSelf);
+		Assert.True(Src(win.Babka).enabled);
+		Assert.True(win.Salutes.All(g => g.activeSelf));
+		Assert.Equal(0, salut.NowSal);
+		Scene.Frames(80);
+		Assert.Equal(3, salut.NowSal);
+		Assert.Contains(salut.Salutes, b => b.GetComponent<ParticleSystem>().isPlaying);
+		Assert.InRange(salut.transform.position.y, 1, 3);
+		Assert.False(salut.Lang[1].activeSelf);
+		Scene.Frames(25);
+		Assert.True(salut.Lang[1].activeSelf);
+	}
 }
