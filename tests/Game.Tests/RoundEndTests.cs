@@ -518,4 +518,169 @@ public class RoundEndTests
 		Scene.Frames(25);
 		Assert.True(salut.Lang[1].activeSelf);
 	}
+	// The pause button with its texts, its exit dialog and the exit button, on a flying round.
+	static Pause_b PauseScene()
+	{
+		Pause_b pause = Obj("Pause", typeof(Pause_b), typeof(SpriteRenderer), typeof(BoxCollider2D)).GetComponent<Pause_b>();
+		pause.Ship = air.gameObject;
+		pause.textPause = new[] { "p0", "p1", "p2", "p3", "p4" };
+		pause.TextPauseEng = Scene.Text("PauseEng"); pause.TextPauseEng_S = Scene.Text("PauseEngS");
+		pause.TextPauseEsp = Scene.Text("PauseEsp"); pause.TextPauseEsp_S = Scene.Text("PauseEspS");
+		pause.S_pause = new Sprite(); pause.S_pause_a = new Sprite(); pause.S_play = new Sprite(); pause.S_play_a = new Sprite();
+		pause.Questionary = Off(Obj("Questionary"));
+		pause.LangExitEng = Scene.Text("ExitEng"); pause.LangExitEsp = Scene.Text("ExitEsp");
+		NotExitGame no = Obj("No", typeof(NotExitGame), typeof(BoxCollider2D)).GetComponent<NotExitGame>();
+		no.Pause = pause.gameObject;
+		no.Questionary = pause.Questionary;
+		no.transform.parent = Obj("Yes", typeof(ExitGame), typeof(BoxCollider2D)).transform.parent = pause.Questionary.transform;
+		pause._exit = GameOverScene().Exit;
+		level.Takeoff = true;
+		return pause;
+	}
+
+	static void Click(GameObject button)
+	{
+		Host.Pointer = button;
+		Host.Frame();
+		Host.Press(KeyCode.Mouse0);
+		Host.Frame();
+		Host.Release(KeyCode.Mouse0);
+	}
+	[Fact]
+	public void AClickOnPauseFreezesTheLevelAndRefusesBombsUntilASecondClickResumes()
+	{
+		Round(1);
+		Pause_b pause = PauseScene();
+		GameObject tree = Obj("Tree", typeof(Animator), typeof(StopAnimatorPause));
+		GameObject fire = Obj("Fire", typeof(AudioSource), typeof(StopSoundPause));
+		GameObject smoke = Obj("Smoke", typeof(ParticleSystem), typeof(StopParticlePause));
+		GameObject flag = Obj("Flag", typeof(Animator), typeof(AnimatorStop));
+		Obj("Bird", typeof(Animator), typeof(StartAnimation)).GetComponent<StartAnimation>().Speed = 0.5f;
+		pause.AnimationObject = new[] { Obj("Mill", typeof(Animator)) };
+		pause.HowManyAnimation = 1;
+		Pilot pilot = Obj("Pilot", typeof(Pilot), typeof(BoxCollider2D)).GetComponent<Pilot>();
+		pilot.aircraft = air;
+		pilot.Level = level.gameObject;
+		GameObject zone = Obj("Zone", typeof(BoxCollider2D));
+		zone.tag = "CoordinatesHomes";
+		music.musicLevel.length = 60;
+		Host.Frame();
+		Assert.False(flag.GetComponent<Animator>().enabled);
+		Assert.Equal(0.5f, GameObject.Find("Bird").GetComponent<Animator>().speed);
+		level.GoLevelMusic();
+		Src(fire).clip = music.musicLevel;
+		Src(fire).Play();
+		smoke.GetComponent<ParticleSystem>().Play();
+
+		Click(pause.gameObject);
+		Assert.True(level.Pause);
+		Assert.Equal("p1", Scene.TextOf(pause.TextPauseEng));
+		Assert.Equal(pause.S_play_a, pause.GetComponent<SpriteRenderer>().sprite);
+		Assert.True(pause._exit.activeSelf);
+		Assert.Equal(music.Click, Src(music.Pause_Audio).clip);
+		Assert.False(music.GetComponent<AudioSource>().isPlaying || Src(fire).isPlaying);
+		Assert.True(smoke.GetComponent<ParticleSystem>().isPaused);
+		Assert.False(tree.GetComponent<Animator>().enabled || pause.AnimationObject[0].GetComponent<Animator>().enabled);
+		Assert.False(ship.GetComponent<Animator>().enabled || air.GetComponent<Animator>().enabled);
+		Host.Pointer = null;
+		Host.Press(KeyCode.Space);
+		Host.Touch(Col(pilot.gameObject), Col(zone));
+		Scene.Frames(3);
+		Assert.True(level.License);
+		Assert.Null(GameObject.Find("Bomb(Clone)"));
+
+		Click(pause.gameObject);
+		Assert.False(level.Pause);
+		Assert.Equal("", Scene.TextOf(pause.TextPauseEng));
+		Assert.False(pause._exit.activeSelf);
+		Assert.True(music.GetComponent<AudioSource>().isPlaying && Src(fire).isPlaying);
+		Assert.True(smoke.GetComponent<ParticleSystem>().isPlaying);
+		Assert.True(tree.GetComponent<Animator>().enabled && pause.AnimationObject[0].GetComponent<Animator>().enabled);
+		Assert.True(ship.GetComponent<Animator>().enabled && air.GetComponent<Animator>().enabled);
+		Host.Pointer = null;
+		Scene.Frames(2);
+		Assert.NotNull(GameObject.Find("Bomb(Clone)"));
+	}
+
+	[Theory]
+	[InlineData(0, "p0", "", "Выход. Вы уверены?")]
+	[InlineData(2, "", "p2", "Ausgang. Sind Sie sicher?")]
+	[InlineData(3, "p3", "", "退出游戏. 你吃准吗？")]
+	[InlineData(4, "", "p4", "Salida. ¿Estás seguro?")]
+	public void PauseAndExitTextsTakeTheChosenLanguage(int lang, string eng, string esp, string question)
+	{
+		Round(1);
+		PlayerPrefs.SetInt("_MyLang", lang);
+		Pause_b pause = PauseScene();
+		Host.Frame();
+		Click(pause.gameObject);
+		Assert.Equal(eng, Scene.TextOf(pause.TextPauseEng_S));
+		Assert.Equal(esp, Scene.TextOf(pause.TextPauseEsp_S));
+		Click(pause.gameObject);
+		Host.Pointer = null;
+		Host.Press(KeyCode.Escape);
+		Host.Frame();
+		GameObject shown = eng == "" ? pause.LangExitEsp : pause.LangExitEng;
+		Assert.True(shown.activeSelf);
+		Assert.Equal(question, Scene.TextOf(shown));
+		Assert.False((eng == "" ? pause.LangExitEng : pause.LangExitEsp).activeSelf);
+	}
+
+	[Fact]
+	public void EscapeOpensTheExitDialogWhoseNoResumesAndWhoseYesQuits()
+	{
+		Round(1);
+		PlayerPrefs.SetInt("_BossLevel", 9);
+		Pause_b pause = PauseScene();
+		Host.Frame();
+		Host.Press(KeyCode.Escape);
+		Host.Frame();
+		Host.Release(KeyCode.Escape);
+		Assert.True(level.Pause && pause.Questionary.activeSelf);
+		Assert.False(pause.enabled || Col(pause.gameObject).enabled);
+		Assert.Equal("", Scene.TextOf(pause.TextPauseEng));
+
+		Click(GameObject.Find("No"));
+		Assert.False(level.Pause || pause.Questionary.activeSelf);
+		Assert.True(pause.enabled && Col(pause.gameObject).enabled);
+		Assert.Equal(music.Click, Src(music.Pause_Audio).clip);
+		Assert.False(Host.QuitCalled);
+
+		Host.Pointer = null;
+		Host.Press(KeyCode.Escape);
+		Scene.Frames(2);
+		Click(GameObject.Find("Yes"));
+		Assert.True(Host.QuitCalled);
+		Assert.Equal(0, PlayerPrefs.GetInt("_MyRound"));
+		Assert.Equal(0, PlayerPrefs.GetInt("_BossLevel"));
+	}
+
+	[Fact]
+	public void TheExitButtonClearsTheRoundSilencesTheLevelAndLoadsTheMenu()
+	{
+		Round(1);
+		PlayerPrefs.SetInt("_BossLevel", 9);
+		Pause_b pause = PauseScene();
+		Exit_b exit = pause._exit.GetComponent<Exit_b>();
+		Host.Frame();
+		level.GoLevelMusic();
+		Src(exit.Crawds).volume = Src(exit.fire).volume = 0.7f;
+		Click(pause.gameObject);
+		Host.Pointer = exit.gameObject;
+		Host.Frame();
+		Assert.Equal(1f, exit.GetComponent<SpriteRenderer>().color.a);
+		Host.Pointer = null;
+		Host.Frame();
+		Assert.Equal(0.35f, exit.GetComponent<SpriteRenderer>().color.a);
+
+		Click(exit.gameObject);
+		Assert.Equal(1, Host.LoadedLevel);
+		Assert.Equal(0, PlayerPrefs.GetInt("_MyRound"));
+		Assert.Equal(0, PlayerPrefs.GetInt("_BossLevel"));
+		Assert.Null(music.GetComponent<AudioSource>().clip);
+		Assert.Equal(music.Click, Src(music.Pause_Audio).clip);
+		Assert.Equal(-0.8f, Src(music.Pause_Audio).panStereo);
+		Assert.False(music.GetComponent<StopMusic>().enabled);
+		Assert.True(music);
+	}
 }
