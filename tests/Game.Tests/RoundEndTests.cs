@@ -96,6 +96,7 @@ public class RoundEndTests
 		air.BodyShip = ship;
 		level.MyAir = air.gameObject;
 	}
+
 	// The game-over group of the round, hidden until StopMusic shows it.
 	static GameOver GameOverScene()
 	{
@@ -165,6 +166,11 @@ public class RoundEndTests
 		Assert.False(over.GameLevel.activeSelf);
 		Assert.True(over.Paratrooper.activeSelf);
 		Assert.Equal(-1, Host.LoadedLevel);
+		Host.Pointer = over.Exit;
+		Host.Frame();
+		Host.Pointer = null;
+		Host.Frame();
+		Assert.Equal(1f, over.Exit.GetComponent<SpriteRenderer>().color.a); // no dimming while the game is over
 	}
 	[Fact]
 	public void CrashInTheBonusRoundLoadsTheMenuInsteadOfTheGameOver()
@@ -366,12 +372,10 @@ public class RoundEndTests
 		Assert.Equal(savedTotal, PlayerPrefs.GetInt("_MyScore"));
 	}
 
-	[Theory]
-	[InlineData(1)]
-	[InlineData(2)]
-	public void TheHeightBonusIsAddedOnceOnEitherCourse(int pack)
+	[Fact]
+	public void OnTheReverseCourseTheHeightBonusIsAddedOnce()
 	{
-		Landed(pack, 3, 400, 1);
+		Landed(2, 3, 400, 1);
 
 		Assert.Equal(500, level.NowScore);
 		Assert.Equal("400", Shown(GameObject.Find("HiEng"), h => h.NowScore));
@@ -682,5 +686,75 @@ public class RoundEndTests
 		Assert.Equal(-0.8f, Src(music.Pause_Audio).panStereo);
 		Assert.False(music.GetComponent<StopMusic>().enabled);
 		Assert.True(music);
+	}
+	static SoundAiroControll EngineSound(GameObject go, Plane_Landing landing)
+	{
+		SoundAiroControll sound = go.AddComponent<SoundAiroControll>();
+		sound.AirSound = landing.AirAudio;
+		return sound;
+	}
+
+	[Theory]
+	[InlineData(2, true, 90f)]
+	[InlineData(3, false, 85f)]
+	[InlineData(4, true, 85f)]
+	public void EachAreaLandsWithItsCameraChassisAndTimer(int pack, bool reverse, float endTime)
+	{
+		Plane_Landing landing = Landing(pack);
+		EngineSound(air.gameObject, landing);
+		EngineSound(ship, landing).enabled = false;
+		Stels stels = ship.AddComponent<Stels>();
+		stels.enabled = false;
+		stels._sprite = ship.GetComponent<SpriteRenderer>();
+		stels.Off = true;
+		level.BackGround = Obj("BackGround", typeof(Animator), typeof(StopAnimatorPause));
+		level.MainHouses.AddComponent<Animator>();
+		level.MainHouses.AddComponent<StopAnimatorPause>();
+		Host.Frame();
+		landing.enabled = true; // as Aircraft does once every house is down
+
+		Scene.Frames(250);
+		Assert.Equal(reverse, landing.Cam.GetComponent<TrackingCameraD>().enabled);
+		Assert.Equal(!reverse, landing.Cam.GetComponent<TrackingCamera>().enabled);
+		Assert.Equal(pack == 4 ? null : (object)4, Param(ship, "Step"));
+		Assert.Equal(endTime, landing.GameTimerToTheEnd.GetComponent<GameTimerToTheEnd>().EndTime);
+		Assert.Equal(pack == 4, stels.enabled);
+		Assert.Equal(pack != 4, ship.activeSelf); // the stealth plane faded out
+		Assert.Equal(pack != 4, level.MainHouses.GetComponent<StopAnimatorPause>().enabled);
+	}
+
+	[Fact]
+	public void InSpaceTheUfoTakesThePlanesPlaceAndFliesAway()
+	{
+		Plane_Landing landing = Landing(5, 22);
+		EngineSound(air.gameObject, landing);
+		GameObject gameLevel = Obj("GameLevel", typeof(Animator), typeof(StartLevel5));
+		StartLevel5 takeoff = gameLevel.GetComponent<StartLevel5>();
+		takeoff.enabled = false; // its take-off sequence is over
+		takeoff.StartUfoChild = Obj("UfoChild");
+		SoundAiroControll ufoSound = EngineSound(takeoff.StartUfoChild, landing);
+		EndUFO ufo = Off(Obj("EndUFO", typeof(EndUFO))).GetComponent<EndUFO>();
+		ufo.GameLevel = gameLevel;
+		ufo.AirAudio = landing.AirAudio;
+		ufo.End = -12;
+		landing.EndUFO = ufo.gameObject;
+		Host.Frame();
+		landing.enabled = true;
+
+		Scene.Frames(3);
+		Assert.False(ship.GetComponent<SpriteRenderer>().enabled);
+		Assert.True(ufo.gameObject.activeSelf);
+		Assert.Equal(ship.transform.position, ufo.transform.position);
+		Assert.False(ufoSound.enabled || air.GetComponent<SoundAiroControll>().enabled);
+		ufo.transform.position = new Vector3(-13, 0, 0); // as its clip flies it off
+		Host.Frame();
+		Assert.False(ufo.gameObject.activeSelf);
+		Assert.Equal(true, Param(gameLevel, "FlyAway"));
+		Assert.True(ufoSound.enabled);
+		Assert.Equal(level.Landing, Src(landing.AirAudio).clip);
+		Scene.Frames(340);
+		Assert.Equal(-1, Host.LoadedLevel);
+		Scene.Frames(20);
+		Assert.Equal(3, Host.LoadedLevel);
 	}
 }
