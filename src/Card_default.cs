@@ -80,6 +80,7 @@ public class Card_default : MonoBehaviour {
     public void DefaultBoss () {
         for (int i = 0; i < totalBoss; i++) {
             Boss [i].GetComponent<SpriteRenderer>().sprite = Boss [i].GetComponent<Boss_b> ().BossSprite [3];
+            Boss [i].GetComponent<Boss_b> ().MayBoss = false;
         }
     }
     /// <summary>
