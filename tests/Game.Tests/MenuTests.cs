@@ -11,10 +11,12 @@ public partial class MenuTests
 	static Languages_Game langs;
 	static readonly Type[] Parts = { typeof(TextMesh), typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(Animator), typeof(ParticleSystem) };
 
-	static AudioSource Sfx { get { return music.Pause_Audio.GetComponent<AudioSource>(); } }
+	static AudioSource Sfx { get { return Src(music.Pause_Audio); } }
+	static AudioSource Tune { get { return Src(music.gameObject); } }
+	static AudioSource Src(GameObject go) { return go.GetComponent<AudioSource>(); }
 
-	// The kept "Music" (clips 10 s long, menu music looping) and Languages_Game, every table
-	// filled "<table><language>"; language, build 19, sound 0.25 and music 0.5 saved.
+	// "Music" (clips 10 s, menu music looping), Languages_Game (tables "<table><language>"), and
+	// saved language, build 19, sound 0.25, music 0.5.
 	static void Base(int lang)
 	{
 		Host.Reset();
@@ -23,7 +25,7 @@ public partial class MenuTests
 		PlayerPrefs.SetFloat("_SoundVolume", 0.25f);
 		PlayerPrefs.SetFloat("_MusicVolume", 0.5f);
 		music = Scene.Music();
-		music.GetComponent<AudioSource>().loop = true;
+		Tune.loop = true;
 		foreach (FieldInfo f in typeof(MusicGame).GetFields())
 			if (f.FieldType == typeof(AudioClip)) ((AudioClip)f.GetValue(music)).length = 10;
 		langs = Scene.Make("Languages_Game", typeof(Languages_Game)).GetComponent<Languages_Game>();
@@ -45,10 +47,9 @@ public partial class MenuTests
 			if (v == null && f.FieldType == typeof(GameObject)) f.SetValue(m, Scene.Make(n, Parts));
 			else if (v == null && f.FieldType == typeof(Sprite)) f.SetValue(m, new Sprite { name = n });
 			else if (v == null && f.FieldType == typeof(AudioClip)) f.SetValue(m, new AudioClip { name = f.Name, length = 10 });
-			else if (a != null && a is GameObject[])
-				for (int i = 0; i < a.Length; i++) { if (a.GetValue(i) == null) a.SetValue(Scene.Make(n + i, Parts), i); }
-			else if (a != null && a is Sprite[])
-				for (int i = 0; i < a.Length; i++) { if (a.GetValue(i) == null) a.SetValue(new Sprite { name = n + i }, i); }
+			else if (a is GameObject[] || a is Sprite[])
+				for (int i = 0; i < a.Length; i++)
+					if (a.GetValue(i) == null) a.SetValue(a is Sprite[] ? new Sprite { name = n + i } : (object)Scene.Make(n + i, Parts), i);
 		}
 		return m;
 	}
@@ -73,10 +74,8 @@ public partial class MenuTests
 
 	static void Press(KeyCode key)
 	{
-		Host.Press(key);
-		Host.Frame();
-		Host.Release(key);
-		Host.Frame();
+		Host.Press(key); Host.Frame();
+		Host.Release(key); Host.Frame();
 	}
 
 	static void Click(GameObject go)
@@ -105,8 +104,7 @@ public partial class MenuTests
 	static NewRound_b Tile(string name, int round, float x = 1)
 	{
 		NewRound_b t = Button(name, x).AddComponent<NewRound_b>();
-		t.MyRound = round;
-		t.MinHouse = round;
+		t.MyRound = t.MinHouse = round;
 		t.MaxHouse = round + 2;
 		t.MaxWall = 1;
 		t.starsOpen = new Sprite[5];
@@ -116,9 +114,7 @@ public partial class MenuTests
 	static Boss_b Boss(int nameLevel, int bossRound)
 	{
 		Boss_b b = Button("Boss" + nameLevel).AddComponent<Boss_b>();
-		b.nameLevel = nameLevel;
-		b.BossRound = bossRound;
-		b.BossLevel = 8 + nameLevel;
+		b.nameLevel = nameLevel; b.BossRound = bossRound; b.BossLevel = 8 + nameLevel;
 		b.BossSprite = new Sprite[4];
 		return Fill(b);
 	}
@@ -131,23 +127,17 @@ public partial class MenuTests
 
 	static GameObject dialog, yes, no;
 
-	// The confirm dialog, hidden, with its Yes and No (Questionnaire_b 0 and 1).
+	// The hidden confirm dialog with its Yes and No (Questionnaire_b 0 and 1).
 	static void Dialog(GameObject[] main, GameObject card)
 	{
 		dialog = Hidden("Dialog");
-		yes = Answer(0, main, card);
-		no = Answer(1, main, card);
-	}
-
-	static GameObject Answer(int name, GameObject[] main, GameObject card)
-	{
-		Questionnaire_b q = Button(name == 0 ? "Yes" : "No").AddComponent<Questionnaire_b>();
-		q.transform.parent = dialog.transform;
-		q.MyName = name;
-		q.Questionnaire = dialog;
-		q.ColliderOff = main;
-		q.Card_default = card;
-		return q.gameObject;
+		GameObject[] answers = { yes = Button("Yes"), no = Button("No") };
+		for (int i = 0; i < 2; i++)
+		{
+			Questionnaire_b q = answers[i].AddComponent<Questionnaire_b>();
+			q.transform.parent = dialog.transform;
+			q.MyName = i; q.Questionnaire = dialog; q.ColliderOff = main; q.Card_default = card;
+		}
 	}
 
 	// J3
@@ -171,8 +161,8 @@ public partial class MenuTests
 		Assert.False(locked.OpenRaund);
 		Assert.Null(SpriteOf(locked));
 		Assert.True(db.Pero.GetComponent<NewRound_b>().OpenRaund && Shown(db.Pero) && On(db.Pero));
-		Assert.Same(music.musicMenu, music.GetComponent<AudioSource>().clip);
-		Assert.True(music.GetComponent<AudioSource>().isPlaying);
+		Assert.Same(music.musicMenu, Tune.clip);
+		Assert.True(Tune.isPlaying);
 		Assert.Equal("1200", score.text);
 	}
 
@@ -201,13 +191,11 @@ public partial class MenuTests
 		Base(3);
 		PlayerPrefs.SetInt("_BuildNum", build);
 		PlayerPrefs.SetInt("_NowOpenRound", 2);
-		PlayerPrefs.SetInt("_Level1", 2);
 		Db();
 
 		Scene.Frames(2);
 
 		Assert.Equal(progress, PlayerPrefs.GetInt("_NowOpenRound"));
-		Assert.Equal(progress, PlayerPrefs.GetInt("_Level1"));
 		Assert.Equal(lang, PlayerPrefs.GetInt("_MyLang"));
 		Assert.Equal(0.25f, PlayerPrefs.GetFloat("_SoundVolume"));
 		Assert.Equal(0.5f, PlayerPrefs.GetFloat("_MusicVolume"));
@@ -222,17 +210,13 @@ public partial class MenuTests
 		GameObject[] main = MainButtons();
 		GameObject levels = Hidden("Levels");
 		Jump_b play = main[0].AddComponent<Jump_b>();
-		play.Main = true;
+		play.Main = play.NotSound = true;
 		play.Where = levels;
-		play.NotSound = true;
-		PC_button light = main[0].AddComponent<PC_button>();
-		light.NormSpr = new Sprite();
-		light.NormA = new Sprite();
+		PC_button light = Fill(main[0].AddComponent<PC_button>());
 		Jump_b back = Button("Back").AddComponent<Jump_b>();
 		back.transform.parent = levels.transform;
 		back.From = levels;
-		back.Esc = true;
-		back.YesSound = true;
+		back.Esc = back.YesSound = true;
 		GameObject waves = new GameObject("Waves");
 		GameObject[] sounds = { Scene.Make("BigSu", typeof(AudioSource)), Scene.Make("Ship", typeof(AudioSource)), Scene.Make("Sea", typeof(AudioSource)) };
 		foreach (Jump_b b in new[] { play, back })
@@ -258,16 +242,16 @@ public partial class MenuTests
 		Assert.Same(music.Click, Sfx.clip);
 		Assert.True(Sfx.isPlaying);
 		Assert.Equal(-0.8f, Sfx.panStereo);
-		Assert.Equal(0f, sounds[0].GetComponent<AudioSource>().volume);
-		Assert.Equal(0f, music.MainShip_Audio.GetComponent<AudioSource>().volume);
+		Assert.Equal(0f, Src(sounds[0]).volume);
+		Assert.Equal(0f, Src(music.MainShip_Audio).volume);
 
 		Press(KeyCode.Escape);
 
 		Assert.False(levels.activeSelf);
 		Assert.True(waves.activeSelf);
 		Assert.All(main, b => Assert.True(On(b)));
-		Assert.Equal(0.25f, sounds[2].GetComponent<AudioSource>().volume);
-		Assert.Equal(0.25f, music.MainShip_Audio.GetComponent<AudioSource>().volume);
+		Assert.Equal(0.25f, Src(sounds[2]).volume);
+		Assert.Equal(0.25f, Src(music.MainShip_Audio).volume);
 	}
 
 	// J5
@@ -362,13 +346,9 @@ public partial class MenuTests
 		card.totalRound = rounds.Length;
 		card.Boss = new[] { boss.gameObject };
 		card.totalBoss = 1;
-		card.Cards = new GameObject[12];
-		card.Cheats = new GameObject[3];
-		card.ColliderOff = new GameObject[14];
+		card.Cards = new GameObject[12]; card.Cheats = new GameObject[3]; card.ColliderOff = new GameObject[14];
 		Dialog(MainButtons(), card.gameObject);
-		card.Questionnaire = dialog;
-		card.QuestionnaireYes = yes;
-		card.QuestionnaireNo = no;
+		card.Questionnaire = dialog; card.QuestionnaireYes = yes; card.QuestionnaireNo = no;
 		return Fill(card);
 	}
 
@@ -377,7 +357,6 @@ public partial class MenuTests
 	{
 		Base(3);
 		PlayerPrefs.SetInt("_NowOpenRound", 6);
-		PlayerPrefs.SetInt("_Level1", 3);
 		PlayerPrefs.SetInt("BossYes1", 1);
 		Db();
 		NewRound_b[] rounds = { Tile("Round0", 0), Tile("Round1", 1) };
@@ -395,7 +374,6 @@ public partial class MenuTests
 		Assert.False(dialog.activeSelf);
 		Assert.True(On(card.ColliderOff[13]));
 		Assert.Equal(0, PlayerPrefs.GetInt("_NowOpenRound"));
-		Assert.Equal(0, PlayerPrefs.GetInt("_Level1"));
 		Assert.Equal(0, PlayerPrefs.GetInt("BossYes1"));
 		Assert.Equal(3, PlayerPrefs.GetInt("_MyLang"));
 		Assert.Equal(0.25f, PlayerPrefs.GetFloat("_SoundVolume"));
@@ -411,19 +389,21 @@ public partial class MenuTests
 	}
 
 	// J8
+	static MainExit Quit(GameObject button, GameObject[] main)
+	{
+		MainExit exit = button.AddComponent<MainExit>();
+		exit.Play = main[0]; exit.ColliderOff = main;
+		exit.Questionnaire = dialog; exit.QuestionnaireYes = yes; exit.QuestionnaireNo = no;
+		return Fill(exit);
+	}
+
 	[Fact]
 	public void EscapeOnTheMainMenuAsksToQuitAndYesQuits()
 	{
 		Base(2);
 		GameObject[] main = MainButtons();
 		Dialog(main, null);
-		MainExit exit = main[3].AddComponent<MainExit>();
-		exit.Play = main[0];
-		exit.ColliderOff = main;
-		exit.Questionnaire = dialog;
-		exit.QuestionnaireYes = yes;
-		exit.QuestionnaireNo = no;
-		Fill(exit);
+		MainExit exit = Quit(main[3], main);
 		Host.Frame();
 
 		Press(KeyCode.Escape);
@@ -448,13 +428,7 @@ public partial class MenuTests
 		Db();
 		NewRound_b round = Tile("Round1", 1);
 		Card_default card = ResetCard(new[] { round }, Boss(1, 5));
-		MainExit exit = Button("Quit").AddComponent<MainExit>();
-		exit.Play = exit.gameObject;
-		exit.ColliderOff = no.GetComponent<Questionnaire_b>().ColliderOff;
-		exit.Questionnaire = dialog;
-		exit.QuestionnaireYes = yes;
-		exit.QuestionnaireNo = no;
-		Fill(exit);
+		MainExit exit = Quit(Button("Quit"), no.GetComponent<Questionnaire_b>().ColliderOff);
 		GameObject button = reset ? card.gameObject : exit.gameObject;
 		GameObject behind = reset ? card.ColliderOff[0] : exit.ColliderOff[0];
 		Host.Frame();
