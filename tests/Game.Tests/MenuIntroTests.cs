@@ -81,7 +81,7 @@ public partial class MenuTests
 
 	// The loop: Main's timer sends the ship down to the carrier (take-off sound), the carrier
 	// climbs and gives the ship back over the city, it patrols, lands (landing sound) and hands
-	// the timer back to Main. Meanwhile FirstPlain shows the menu one object at a time.
+	// the timer back to Main. Meanwhile FirstPlain shows the menu.
 	static Main Loop(GameObject play)
 	{
 		Main main = Scene.Make("Main", typeof(Main), typeof(FirstPlain)).GetComponent<Main>();
