@@ -333,6 +333,24 @@ public partial class LevelPlayTests
 		Assert.Equal(8, GameObject.Find("Bomb_Magazine").GetComponent<Bomb_Magazine>().NumMagazine);
 	}
 
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void OnlyWithAerobaticsTheWindCarriesTheBomb(bool aerobatics)
+	{
+		LevelCreate level = Round(1);
+		if (aerobatics) PlayerPrefs.SetInt("_Aerobatics", 1);
+		Host.Frame();
+		Over(4);
+
+		GameObject bomb = Press();
+		Host.Frame();
+
+		Assert.True(level.WindForce < 0);
+		Assert.Equal(aerobatics ? level.WindForce : 0f, bomb.GetComponent<Rigidbody2D>().velocity.x);
+		Assert.Equal(2f, bomb.GetComponent<Rigidbody2D>().gravityScale);
+	}
+
 	[Fact]
 	public void TheEmptyMagazineReloadsOneBombAtATimeBeforeTheNextDrop()
 	{
