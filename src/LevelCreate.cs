@@ -513,8 +513,54 @@ public class LevelCreate : MonoBehaviour {
 		
 	}
 	
+	/// <summary>
+	/// Saves the achievement as 1 and shows its name on NameAchiv and "Achievement unlocked" on
+	/// BodyAchiv, in the text slot of the language as ActivePosts does. While the pop-ups are still
+	/// showing, the texts wait in MyText and Posts shows them one after another (Memory).
+	/// </summary>
 	public void ActiveAchiv(string nameAchive, string nameSave)
 	{
+		PlayerPrefs.SetInt(nameSave, 1);
+		ActiveAchivPosts(nameAchiv, nameAchive);
+		ActiveAchivPosts(bodyAchiv, A_Active[PlayerPrefs.GetInt ("_MyLang")]);
+	}
+	
+	private void ActiveAchivPosts(Posts PostsNow, string post)
+	{
+		if(PostsNow.Go == true)
+		{
+			PostsNow.Memory ++;
+			System.Array.Resize(ref PostsNow.MyText, PostsNow.NextText + PostsNow.Memory + 1);
+			PostsNow.MyText[PostsNow.NextText + PostsNow.Memory] = post;
+		}
+		else if(PlayerPrefs.GetInt ("_MyLang") == 0 || PlayerPrefs.GetInt ("_MyLang") == 1 || PlayerPrefs.GetInt ("_MyLang") == 3)
+		{
+			PostsNow.MyText = new string[]{post};
+			PostsNow.NextText = 0;
+			PostsNow.Memory = 0;
+			PostsNow.NumberOfPosts = 0;
+			PostsNow.TextPosts[1].SetActive(false);
+			PostsNow.TextPosts_S[1].SetActive(false);
+			PostsNow.TextPosts[0].SetActive(true);
+			PostsNow.TextPosts_S[0].SetActive(true);
+			PostsNow.TextPosts[0].GetComponent<TextMesh>().text = post;
+			PostsNow.TextPosts_S[0].GetComponent<TextMesh>().text = post;
+			PostsNow.Go = true;
+		}
+		else if(PlayerPrefs.GetInt ("_MyLang") == 2 || PlayerPrefs.GetInt ("_MyLang") == 4)
+		{
+			PostsNow.MyText = new string[]{post};
+			PostsNow.NextText = 0;
+			PostsNow.Memory = 0;
+			PostsNow.NumberOfPosts = 1;
+			PostsNow.TextPosts[1].SetActive(true);
+			PostsNow.TextPosts_S[1].SetActive(true);
+			PostsNow.TextPosts[0].SetActive(false);
+			PostsNow.TextPosts_S[0].SetActive(false);
+			PostsNow.TextPosts[1].GetComponent<TextMesh>().text = post;
+			PostsNow.TextPosts_S[1].GetComponent<TextMesh>().text = post;
+			PostsNow.Go = true;
+		}
 	}
 	
 	/// <summary>
