@@ -17,10 +17,12 @@ public partial class LevelPlayTests
 	}
 
 	// A round of houses whose first floors are already knocked out, so that a box lies on house 0.
-	static LevelCreate RoundWithBox(int houses, int lang = 1)
+	static LevelCreate RoundWithBox(int houses, int lang = 1, int laps = 0)
 	{
 		LevelCreate level = Round(houses, lang);
 		Host.Frame();
+		Collider2D terra = Box("Terra", "Untagged", 0);
+		for (int i = 0; i < laps; i++) Lap(level.MyAir.GetComponent<Aircraft>(), terra, 0);
 		Over(-16);
 		Bomb(Top(level, 0));
 		Bomb(Top(level, 0));
@@ -52,6 +54,10 @@ public partial class LevelPlayTests
 		Assert.Equal(5, level.NowScore);
 		Scene.Frames(20);
 		Assert.Equal("5", Scene.TextOf(level.ScoresText[0]));
+		Assert.NotNull(GameObject.Find("Boom(Clone)"));
+		Scene.Frames(80);
+		Assert.Null(GameObject.Find("Boom(Clone)"));
+		Assert.Null(level.AudioEcho[0].GetComponent<AudioSource>().clip);
 	}
 
 	[Theory]
@@ -91,6 +97,32 @@ public partial class LevelPlayTests
 		Assert.False(level.timeToGeneral);
 		Assert.True(level.StarGeneral);
 		Assert.Equal(1, level.StarsOpen);
+	}
+
+	[Fact]
+	public void AGeneralNotHitWithinTwoLapsScoldsAndRunsOff()
+	{
+		LevelCreate level = Round(2);
+		Host.Frame();
+		Over(-16);
+		for (int i = 0; i < 3; i++) Bomb(Top(level, 0));
+		General general = level.Gen.GetComponent<General>();
+		Scene.Frames(2);
+		Assert.Equal(-1f, general.transform.localScale.x); // faces the plane on his right
+		Aircraft air = level.MyAir.GetComponent<Aircraft>();
+		Collider2D terra = Box("Terra", "Untagged", 0);
+
+		Lap(air, terra, 0);
+		Assert.False(general.Scold);
+		Lap(air, terra, 0);
+
+		Assert.True(general.Scold);
+		Assert.False(general.GetComponent<BoxCollider2D>().enabled);
+		Assert.False(level.timeToGeneral);
+		Scene.Frames(60);
+		Assert.True(general.Left.GetComponent<Animator>().enabled);
+		Assert.False(general.enabled);
+		Assert.False(level.StarGeneral);
 	}
 
 	[Theory]
@@ -192,6 +224,15 @@ public partial class LevelPlayTests
 		Assert.True(level.MyAir.GetComponent<Animator>().enabled);
 	}
 
+	// The plane flies into the box; _testBonus picks its effect.
+	static BonusBox Open(LevelCreate level, int bonus)
+	{
+		PlayerPrefs.SetInt("_testBonus", bonus);
+		BonusBox box = level.BonusB.GetComponent<BonusBox>();
+		Host.Touch(level.MyAir.GetComponent<Aircraft>().BodyShip.GetComponent<Collider2D>(), box.GetComponent<Collider2D>());
+		return box;
+	}
+
 	[Theory]
 	[InlineData(1, "napalm", "SlowDestruction(Clone)")]
 	[InlineData(2, "veter", "Whirlwind(Clone)")]
@@ -206,10 +247,8 @@ public partial class LevelPlayTests
 	public void ThePlaneOpeningABoxStartsTheEffectOfItsNumberUntilItsTimerEnds(int bonus, string sound, string made)
 	{
 		LevelCreate level = RoundWithBox(1);
-		PlayerPrefs.SetInt("_testBonus", bonus);
-		BonusBox box = level.BonusB.GetComponent<BonusBox>();
 
-		Host.Touch(level.MyAir.GetComponent<Aircraft>().BodyShip.GetComponent<Collider2D>(), box.GetComponent<Collider2D>());
+		BonusBox box = Open(level, bonus);
 		Scene.Frames(150);
 
 		Assert.Equal(bonus, box.NumBonus);
@@ -219,6 +258,59 @@ public partial class LevelPlayTests
 		Assert.False(level.Bonus_go);
 		Assert.False(box.gameObject.activeSelf);
 		Assert.False(level.NowBonus);
+	}
+
+	[Fact]
+	public void NapalmBurnsTheTopFloorOffEveryHouseRowByRow()
+	{
+		LevelCreate level = RoundWithBox(2);
+		GameObject roof = level.NowRoofs[1], floor = roof.GetComponent<HouseWall>().Next;
+
+		Open(level, 1);
+		Scene.Frames(200);
+
+		Assert.Null(level.NowRoofs[0]);
+		Assert.False(roof.activeSelf);
+		Assert.False(floor.activeSelf);
+		Assert.Equal("Fire(Clone)", level.NowRoofs[1].name);
+		Assert.Equal(floor.transform.position, level.NowRoofs[1].transform.position);
+	}
+
+	[Fact]
+	public void EngineersRebuildTheFloorUnderTheFireOfTheHouseTheyReach()
+	{
+		LevelCreate level = RoundWithBox(1);
+		GameObject fire = level.NowRoofs[0], floor = fire.GetComponent<HouseWall>().HiddenWall;
+		int walls = level.Number_of_wall;
+		Open(level, 6);
+		Scene.Frames(3);
+		GameObject engineers = GameObject.Find("Engineers(Clone)").GetComponent<SubmitGO>().Next;
+
+		Host.Touch(engineers.GetComponent<Collider2D>(), Top(level, 0));
+		Host.Frame();
+
+		Assert.True(floor.activeSelf);
+		Assert.False(fire.activeSelf);
+		Assert.Equal(new Vector3(-16, -3), level.NowRoofs[0].transform.position);
+		Assert.Equal(walls + 1, level.Number_of_wall);
+	}
+
+	[Theory]
+	[InlineData(2, "Up", 1)]
+	[InlineData(7, "Down", -1)]
+	public void TheWhirlwindLiftsALowPlaneAStepAndTheMagnetPullsItDown(int bonus, string mover, int step)
+	{
+		LevelCreate level = RoundWithBox(1, 1, 4);
+		Aircraft air = level.MyAir.GetComponent<Aircraft>();
+		Assert.Equal(7, air.NowHeight);
+
+		Open(level, bonus);
+		Scene.Frames(150);
+
+		Assert.Equal(7 + step, air.NowHeight);
+		Assert.True(GameObject.Find(mover).GetComponent<Animator>().enabled);
+		Scene.Frames(60);
+		Assert.False(GameObject.Find(mover).GetComponent<Animator>().enabled);
 	}
 
 	[Theory]

@@ -270,13 +270,13 @@ public partial class LevelPlayTests
 	}
 
 	[Theory]
-	[InlineData(false, -1, 1, 2)]
+	[InlineData(false, -1, 1, 3)]
 	[InlineData(true, -1, 1, 1)]
 	[InlineData(false, 1, 1, 0)]
-	[InlineData(false, 0, 1, 2)]
+	[InlineData(false, 0, 1, 3)]
 	[InlineData(true, 1, 1, 0)]
-	[InlineData(false, 1, 5, 2)]
-	public void TwoLapsLowerThePlaneByStepDownPerDescent(bool tank, int descentless, int pack, int descents)
+	[InlineData(false, 1, 5, 3)]
+	public void ThreeLapsLowerThePlaneByStepDownPerDescent(bool tank, int descentless, int pack, int descents)
 	{
 		LevelCreate level = Round(1);
 		if (tank) PlayerPrefs.SetInt("Tank", 1);
@@ -286,10 +286,9 @@ public partial class LevelPlayTests
 		Collider2D terra = Box("Terra", "Untagged", 0);
 		Host.Frame();
 
-		Lap(air, terra, 0);
-		Lap(air, terra, 0);
+		for (int i = 0; i < 3; i++) Lap(air, terra, 0);
 
-		Assert.Equal(2f, air.CountCircle);
+		Assert.Equal(3f, air.CountCircle);
 		Assert.Equal(-0.5f * descents, level.AirShip.transform.position.y, 3);
 		Assert.Equal(11 - descents, air.NowHeight);
 	}
