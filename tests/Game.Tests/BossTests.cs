@@ -1,0 +1,290 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// J28: the five boss fights, from the fast start of StartLevel..StartLevel5 to the boss's end.
+public class BossTests
+{
+	// The level scene that the boss scripts find: "Level", "Air", "Prefabs", "Music" and the rest.
+	sealed class Fight
+	{
+		public LevelCreate Level;
+		public Aircraft Air;
+		public GameObject Ship, Background, Starter;
+		public Collider2D Terra, Pilot, Zone;
+	}
+
+	static GameObject[] Objects(string name, int count, params Type[] components)
+	{
+		GameObject[] all = new GameObject[count];
+		for (int i = 0; i < count; i++) all[i] = Scene.Make(name + i, components);
+		return all;
+	}
+
+	static void Set(object target, params object[] pairs)
+	{
+		for (int i = 0; i < pairs.Length; i += 2)
+			target.GetType().GetField((string)pairs[i]).SetValue(target, pairs[i + 1]);
+	}
+
+	static Fight Level(int pack, GameObject body)
+	{
+		Fight f = new Fight();
+		MusicGame music = Scene.Music();
+		music.gameObject.AddComponent<StopMusic>();
+		foreach (GameObject s in new[] { music.Caseta_Audio, music.MainShip_Audio, music.Found_Audio, music.MegaBoom_Audio })
+			s.AddComponent<GetAutoSound>();
+		GameObject bomb = Host.Prefab("Bomb");
+		bomb.AddComponent<SpriteRenderer>();
+		bomb.AddComponent<Animator>();
+		bomb.AddComponent<BoxCollider2D>();
+		bomb.AddComponent<Bomb>().rigidbody2d = bomb.AddComponent<Rigidbody2D>();
+		Scene.Prefabs().Bomb = bomb;
+		Scene.Make("Main Camera");
+		foreach (string n in new[] { "Posts", "NameAchiv", "BodyAchiv" }) Scene.Make(n, typeof(Posts));
+		Scene.Make("Stars", typeof(Stars)).GetComponent<Stars>().stars = Objects("Star", 3);
+		Bomb_Magazine magazine = Scene.Make("Bomb_Magazine", typeof(Bomb_Magazine)).GetComponent<Bomb_Magazine>();
+		magazine.Magazinne = Objects("Shell", 10);
+		f.Level = Scene.Make("Level", typeof(LevelCreate)).GetComponent<LevelCreate>();
+		Set(f.Level, "MyPack", pack, "Boss", true, "BossBody", body, "AimCentrPref", new GameObject("Aim"),
+			"AudioEcho", Objects("Echo", 4, typeof(AudioSource)));
+		f.Ship = Scene.Make("Ship", typeof(Animator), typeof(BoxCollider2D));
+		GameObject air = Scene.Make("Air", typeof(Animator), typeof(BoxCollider2D), typeof(Aircraft), typeof(SoundAiroControll));
+		f.Air = air.GetComponent<Aircraft>();
+		Set(f.Air, "Boss", true, "Level", f.Level.gameObject, "Ship", f.Ship, "StepDown", 0.5f);
+		air.GetComponent<SoundAiroControll>().AirSound = f.Level.AudioEcho[3];
+		air.GetComponent<SoundAiroControll>().enabled = false;
+		f.Terra = Scene.Make("Terra", typeof(BoxCollider2D)).GetComponent<Collider2D>();
+		GameObject pilot = Scene.Make("Pilot", typeof(BoxCollider2D), typeof(Pilot));
+		Set(pilot.GetComponent<Pilot>(), "Level", f.Level.gameObject, "aircraft", f.Air);
+		f.Pilot = pilot.GetComponent<Collider2D>();
+		f.Zone = Scene.Make("Zone", typeof(BoxCollider2D)).GetComponent<Collider2D>();
+		f.Zone.tag = "CoordinatesHomes";
+		f.Background = Scene.Make("Background", typeof(Animator));
+		f.Background.GetComponent<Animator>().enabled = false;
+		// The pre-round screen is already clicked away (J17): its controller is there, idle.
+		GameObject ptc = Scene.Make("PTC", typeof(PTC_main));
+		ptc.GetComponent<PTC_main>().enabled = false;
+		f.Starter = Scene.Make("StartLevel", typeof(Animator));
+		return f;
+	}
+
+	// StartLevelN on the level's start object, with the ship's parts it hands control to.
+	static T Starter<T>(Fight f) where T : MonoBehaviour, new()
+	{
+		T start = f.Starter.AddComponent<T>();
+		Set(start, "MyShip", f.Air.gameObject, "ShipMain", f.Ship, "Pilot", f.Pilot.gameObject,
+			"Magazin", GameObject.Find("Bomb_Magazine"), "Bird", new GameObject("Bird"),
+			"Birdflock", Objects("Flock", 3), "TotalBirdflock", 3, "Letim", Scene.Clip("letim"));
+		FieldInfo ptc = typeof(T).GetField("PTC_controller");
+		if (ptc != null) ptc.SetValue(start, GameObject.Find("PTC"));
+		return start;
+	}
+
+	// A "Terra" contact: the plane ends a lap.
+	static void Lap(Fight f)
+	{
+		Host.Touch(f.Air.GetComponent<Collider2D>(), f.Terra);
+		Host.Frame();
+		Host.Part(f.Air.GetComponent<Collider2D>(), f.Terra);
+		Host.Frame();
+	}
+
+	// The pilot holds a key over a target zone at x; the plane drops a bomb there, which falls onto
+	// the part (as physics would) in the next frame.
+	static void Bomb(Fight f, float x, GameObject part)
+	{
+		f.Zone.transform.position = new Vector3(x, 0, 0);
+		Host.Touch(f.Pilot, f.Zone);
+		Host.Press(KeyCode.Space);
+		Scene.Frames(2);
+		Host.Release(KeyCode.Space);
+		Host.Part(f.Pilot, f.Zone);
+		GameObject bomb = GameObject.Find("Bomb(Clone)");
+		Assert.Equal(x, bomb.transform.position.x);
+		Host.Touch(bomb.GetComponent<Collider2D>(), part.GetComponent<Collider2D>());
+		Host.Frame();
+		Assert.False(bomb.activeSelf);
+	}
+
+	// A gun turret that LookAtAir turns toward the plane.
+	static GameObject Turret(Fight f, string name)
+	{
+		GameObject turret = Scene.Make(name, typeof(LookAtAir));
+		Set(turret.GetComponent<LookAtAir>(), "Ship", f.Ship, "shipTarget", f.Ship.transform, "speed", 50f, "MinX", -100f, "MaxX", 100f);
+		return turret;
+	}
+
+	// What the code set on an animator (the stand-in keeps it for the clips, which are not here).
+	static object Param(GameObject go, string name)
+	{
+		FieldInfo p = typeof(Animator).GetField("parameters", BindingFlags.Instance | BindingFlags.NonPublic);
+		System.Collections.Generic.Dictionary<string, object> all = (System.Collections.Generic.Dictionary<string, object>)p.GetValue(go.GetComponent<Animator>());
+		return all.ContainsKey(name) ? all[name] : null;
+	}
+
+	static GameObject Part(string name, int number, params Type[] components)
+	{
+		GameObject part = Scene.Make(name, components);
+		part.AddComponent<BoxCollider2D>();
+		part.AddComponent<NameBossChtulhu>().Name = number;
+		part.tag = "Boss";
+		return part;
+	}
+
+	// The boss's ending as B1_destroy plays it: explosions, then MegaBoom and the death sound.
+	static B1_destroy Destroyer(Fight f, GameObject body, int level, int booms)
+	{
+		B1_destroy d = body.AddComponent<B1_destroy>();
+		Set(d, "Level", level, "MyShip", f.Air.gameObject, "Background", f.Background, "TimeCount", 99.95f,
+			"EndBoom", booms, "Booms", Objects("Boom", booms), "MegaBoom", new GameObject("MegaBoom"),
+			"SoundBoom", Scene.Make("SoundBoom", typeof(AudioSource)), "DeathBossSound", Scene.Clip("death"),
+			"Expl", Objects("Expl", 7));
+		foreach (GameObject o in d.Booms) o.SetActive(false);
+		foreach (GameObject o in d.Expl) o.SetActive(false);
+		d.MegaBoom.SetActive(false);
+		return d;
+	}
+
+	[Fact]
+	public void Boss1PatrolsWarnsShootsAndFallsToOneHit()
+	{
+		Host.Reset();
+		GameObject body = Scene.Make("Boss1", typeof(B1_body), typeof(AudioSource), typeof(BoxCollider2D));
+		body.tag = "Boss";
+		Fight f = Level(0, body);
+		B1_body patrol = body.GetComponent<B1_body>();
+		Set(patrol, "speed", 5f, "SpeedBoss", 1f, "Right", 1f, "RightMin", 3f, "RightMax", 3f, "Left", -1f, "LeftMin", -3f, "LeftMax", -3f);
+		patrol.enabled = false;
+		body.GetComponent<AudioSource>().enabled = false;
+		B1_destroy end = Destroyer(f, body, 1, 3);
+		GameObject turret = Turret(f, "Gun");
+		turret.transform.position = new Vector3(0, -3, 0);
+		end.B1_Gun1 = turret;
+		GameObject gun = Scene.Make("ColorGun", typeof(Animator), typeof(BossLastShoot));
+		GameObject missile = Scene.Make("Missile", typeof(ShootBoss));
+		Set(missile.GetComponent<ShootBoss>(), "Ship", f.Ship, "speed", 5f, "SoundShoot", Scene.Clip("shoot"));
+		missile.SetActive(false);
+		BossLastShoot shot = gun.GetComponent<BossLastShoot>();
+		Set(shot, "NowLevel", 1, "LastColorLevel", 3, "Level", f.Level.gameObject, "Missile", missile, "Ship", f.Ship,
+			"Boss", body, "Air", f.Air.gameObject, "SpeedAir", 0.3f, "SpeedBoss", 0.5f, "Centre", 0f,
+			"AudioGun", Scene.Make("AudioGun", typeof(AudioSource)));
+		f.Air.BossObj1 = gun;
+		StartLevel start = Starter<StartLevel>(f);
+		Set(start, "thisBoss", true, "Boss", turret, "BossBody", body, "Gun1", gun, "Gun2", Scene.Make("Gun2", typeof(Animator)));
+		f.Ship.transform.position = new Vector3(8, 4, 0);
+
+		Host.Frame();
+		Assert.True(patrol.enabled);
+		Assert.True(body.GetComponent<AudioSource>().isPlaying);
+		Assert.True(f.Level.FastStart);
+
+		// Patrol: right to 1, turn, left to -1, turn; later turn points come from the Min/Max.
+		for (int i = 0; i < 40 && !patrol.Change; i++) Host.Frame();
+		Assert.True(patrol.Change);
+		Assert.InRange(body.transform.position.x, 0.8f, 1f);
+		Assert.Equal(3f, patrol.Right);
+		for (int i = 0; i < 60 && patrol.Change; i++) Host.Frame();
+		Assert.False(patrol.Change);
+		Assert.InRange(body.transform.position.x, -1f, -0.8f);
+		Assert.Equal(-3f, patrol.Left);
+
+		// The turret faces the plane.
+		Vector3 look = turret.transform.rotation * new Vector3(0, 0, 1);
+		Assert.InRange(look.x, 0.75f, 0.76f);
+		Assert.InRange(look.y, 0.65f, 0.66f);
+
+		// A lap raises the colour stage; a bomb on the boss ends it.
+		Lap(f);
+		Assert.Equal(2, shot.NowColorLevel);
+		Assert.Equal(2, Param(gun, "Step"));
+		Bomb(f, body.transform.position.x, body);
+		Assert.False(patrol.enabled);
+		Assert.False(turret.GetComponent<LookAtAir>().enabled);
+		Assert.True(end.Expl[0].activeSelf);
+		Assert.Equal(1, f.Air.bossStep);
+		Assert.False(f.Air.GetComponent<Animator>().enabled);
+		Assert.True(f.Background.GetComponent<Animator>().enabled);
+		Assert.Equal("death", end.SoundBoom.GetComponent<AudioSource>().clip.name);
+		Assert.Equal(1, PlayerPrefs.GetInt("_Pero"));
+		Scene.Frames(2);
+		Assert.True(end.Booms[0].activeSelf);
+		Assert.False(end.Booms[1].activeSelf);
+		Scene.Frames(2);
+		Assert.True(end.Booms[2].activeSelf);
+		Assert.False(f.Level.StarAllLevel);
+		Host.Frame();
+		Assert.True(f.Level.StarAllLevel);
+		Assert.True(end.MegaBoom.activeSelf);
+		Assert.Equal(end.Expl[0].transform.position, end.MegaBoom.transform.position);
+		Assert.False(body);
+		Assert.True(f.Air.GetComponent<Animator>().enabled);
+		Assert.False(f.Background.GetComponent<Animator>().enabled);
+	}
+
+	[Fact]
+	public void Boss2SmokesWithTheWindTurnsItsWheelsAndFallsWhenBothGunsAreHit()
+	{
+		Host.Reset();
+		PlayerPrefs.SetInt("_windDirection", 2);
+		GameObject body = Scene.Make("Boss2", typeof(Animator), typeof(B1_body), typeof(AudioSource));
+		Fight f = Level(1, body);
+		B1_body patrol = body.GetComponent<B1_body>();
+		GameObject[] smoke = Objects("Smoke", 3, typeof(ParticleSystem));
+		Set(patrol, "Boss2", true, "Smoke", smoke[0], "SmokeL", smoke[1], "SmokeR", smoke[2], "speed", 5f, "SpeedBoss", 1f,
+			"Right", 0.5f, "RightMin", 3f, "RightMax", 3f, "Left", -0.5f, "LeftMin", -3f, "LeftMax", -3f);
+		GameObject wheel = Scene.Make("Wheel", typeof(B1_wheel));
+		wheel.transform.parent = body.transform;
+		wheel.GetComponent<B1_wheel>().NowVector = body;
+		B1_destroy end = Destroyer(f, body, 2, 1);
+		GameObject[] guns = { Part("Gun1", 0, typeof(Animator), typeof(SpriteRenderer), typeof(BossLastShoot)),
+			Part("Gun2", 1, typeof(Animator), typeof(BossLastShoot)) };
+		guns[1].GetComponent<Collider2D>().enabled = false;
+		GameObject[] turrets = { Turret(f, "Turret1"), Turret(f, "Turret2") };
+		Set(end, "B2_Gun1", guns[0], "B2_Gun2", guns[1], "B2_Gun_destroy", new Sprite(), "B2_GunShoot1", turrets[0], "B2_GunShoot2", turrets[1]);
+		foreach (GameObject g in guns) Set(g.GetComponent<BossLastShoot>(), "LastColorLevel", 9);
+		f.Air.BossObj1 = guns[0];
+		StartLevel2 start = Starter<StartLevel2>(f);
+		Set(start, "Boss", true, "Boss_body", body, "Gun1", turrets[0], "Gun2", turrets[1], "Gun_color", guns[0]);
+
+		Host.Frame();
+		Assert.True(patrol.enabled);
+		Assert.Equal(1, Param(guns[0], "Step"));
+		Assert.Equal(new Vector3(1, 0, 0), turrets[0].GetComponent<LookAtAir>().T);
+		Assert.Equal(new float[] { 0, 0, 10 }, Array.ConvertAll(smoke, s => s.GetComponent<ParticleSystem>().emissionRate));
+
+		// Heading right the wheel turns one way; past Right it turns back with the smoke on the left.
+		Quaternion turn = wheel.transform.rotation;
+		Host.Frame();
+		Assert.True(turn != wheel.transform.rotation);
+		for (int i = 0; i < 20 && !patrol.Change; i++) Host.Frame();
+		Assert.Equal(new float[] { 0, 0, 10 }, Array.ConvertAll(smoke, s => s.GetComponent<ParticleSystem>().emissionRate));
+		for (int i = 0; i < 40 && patrol.Change; i++) Host.Frame();
+		Assert.Equal(new float[] { 0, 10, 0 }, Array.ConvertAll(smoke, s => s.GetComponent<ParticleSystem>().emissionRate));
+
+		// First hit: Gun1 breaks and Gun2 takes over the colour stages.
+		Bomb(f, 0, guns[0]);
+		Assert.Equal(1, end.ThisBoss);
+		Assert.Same(end.B2_Gun_destroy, guns[0].GetComponent<SpriteRenderer>().sprite);
+		Assert.False(guns[0].GetComponent<Collider2D>().enabled);
+		Assert.True(guns[1].GetComponent<Collider2D>().enabled);
+		Assert.Same(guns[1], f.Air.BossObj1);
+		Assert.False(end.GoTimeToDestroy);
+		Lap(f);
+		Assert.Equal(2, guns[1].GetComponent<BossLastShoot>().NowColorLevel);
+		Assert.Equal(4, Param(guns[0], "Step"));
+
+		// Second hit: the boss stops, its wheels with it, and it blows up.
+		Bomb(f, 0, guns[1]);
+		Assert.False(patrol.enabled);
+		Assert.False(guns[1]);
+		turn = wheel.transform.rotation;
+		Host.Frame();
+		Assert.True(turn == wheel.transform.rotation);
+		Scene.Frames(2);
+		Assert.True(f.Level.StarAllLevel);
+		Assert.True(end.MegaBoom.activeSelf);
+		Assert.False(body);
+	}
+}
