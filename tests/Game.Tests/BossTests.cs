@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -286,5 +287,214 @@ public class BossTests
 		Assert.True(f.Level.StarAllLevel);
 		Assert.True(end.MegaBoom.activeSelf);
 		Assert.False(body);
+	}
+
+	// Colour guns or tentacles that TentaclesChtulhu moves through their stages, lap by lap.
+	static GameObject[] Tentacles(Fight f, int count, int level)
+	{
+		GameObject[] all = new GameObject[count];
+		for (int i = 0; i < count; i++)
+		{
+			all[i] = Part("Tentacle" + i, i, typeof(Animator), typeof(BossLastShoot), typeof(TentaclesChtulhu));
+			all[i].GetComponent<Collider2D>().enabled = false;
+			all[i].GetComponent<TentaclesChtulhu>().Air = f.Air.gameObject;
+			all[i].GetComponent<TentaclesChtulhu>().enabled = false;
+			Set(all[i].GetComponent<BossLastShoot>(), "NowLevel", level, "LastColorLevel", 9, "ColorGun", all);
+		}
+		return all;
+	}
+
+	[Fact]
+	public void Boss3TentaclesWakeInTurnAndTheThirdHitStartsTheFall()
+	{
+		Host.Reset();
+		GameObject body = Scene.Make("Chtulhu", typeof(Animator), typeof(StopAnimatorPause), typeof(B1_body), typeof(AudioSource));
+		Fight f = Level(2, body);
+		body.GetComponent<B1_body>().Boss3 = true;
+		body.GetComponent<AudioSource>().enabled = false;
+		B1_destroy end = Destroyer(f, body, 3, 12);
+		GameObject[] tentacles = Tentacles(f, 3, 3);
+		GameObject eye = Scene.Make("Eye", typeof(Animator), typeof(SpriteRenderer), typeof(EyeChtulhu));
+		eye.GetComponent<SpriteRenderer>().enabled = false;
+		eye.GetComponent<EyeChtulhu>().enabled = false;
+		Set(eye.GetComponent<EyeChtulhu>(), "Audioobject", Scene.Make("Cry", typeof(AudioSource)),
+			"SoundCry", new[] { Scene.Clip("cry0"), Scene.Clip("cry1"), Scene.Clip("cry2"), Scene.Clip("cry3") });
+		GameObject fall = Scene.Make("ChtulhuFail", typeof(Animator));
+		fall.SetActive(false);
+		Set(end, "B3_Guns", tentacles, "EyeChtulhu", eye, "ChtulhuFail", fall);
+		StartLevel3 start = Starter<StartLevel3>(f);
+		Set(start, "Boss", true, "Gun1", Turret(f, "Gun1"), "Gun2", Turret(f, "Gun2"), "Gun3", Turret(f, "Gun3"),
+			"ColorGun1", tentacles[0], "ColorGun2", tentacles[1], "ColorGun3", tentacles[2]);
+
+		Scene.Frames(3);
+		Assert.Equal(100, start.Gun1.GetComponent<LookAtAir>().MaxX);
+		// The boss stays in place, its sound on.
+		Assert.Equal(Vector3.zero, body.transform.position);
+		Assert.True(body.GetComponent<AudioSource>().enabled);
+
+		// The tentacles start one stage apart: one is out at once, each lap brings out the next.
+		Func<GameObject[]> open = () => Array.FindAll(tentacles, t => t.GetComponent<Collider2D>().enabled);
+		GameObject first = Assert.Single(open());
+		Assert.Equal(1, first.GetComponent<BossLastShoot>().NowColorLevel);
+		Lap(f);
+		Assert.Equal(2, open().Length);
+		Lap(f);
+		Assert.Equal(3, open().Length);
+		Assert.Equal(3, first.GetComponent<BossLastShoot>().NowColorLevel);
+		Assert.Equal(3, Param(first, "Step"));
+		Assert.Equal(new[] { 1, 2, 3 }, Array.ConvertAll(tentacles, t => t.GetComponent<BossLastShoot>().NowColorLevel).OrderBy(n => n));
+
+		// Each hit takes the tentacle it lands on; the eye opens and, when its clip says so, cries.
+		for (int hit = 0; hit < 3; hit++)
+		{
+			GameObject t = tentacles[(hit + 1) % 3];
+			Vector3 at = t.transform.position = new Vector3(hit * 2 - 2, -2, 0);
+			Bomb(f, at.x, t);
+			Assert.Equal((hit + 1) % 3, end.ThisBoss);
+			Assert.Equal(hit + 1, end.totalBoss);
+			Assert.True(end.Expl[end.ThisBoss].activeSelf);
+			Assert.Equal(at, end.Expl[end.ThisBoss].transform.position);
+			Assert.False(t);
+			Assert.True(eye.GetComponent<Animator>().enabled);
+			Assert.Equal(true, Param(eye, "Open"));
+			eye.GetComponent<EyeChtulhu>().Go = true;
+			Host.Frame();
+			AudioSource cry = eye.GetComponent<EyeChtulhu>().Audioobject.GetComponent<AudioSource>();
+			Assert.StartsWith("cry", cry.clip.name);
+			Assert.True(cry.isPlaying);
+			Assert.False(eye.GetComponent<EyeChtulhu>().enabled);
+			Assert.Equal(hit == 2, end.GoTimeToDestroy);
+		}
+
+		// The fall: the boss hangs on ChtulhuFail, whose clip starts at the tenth explosion.
+		Assert.True(fall.activeSelf);
+		Assert.Same(fall.transform, body.transform.parent);
+		Assert.True(eye.GetComponent<SpriteRenderer>().enabled);
+		Assert.False(body.GetComponent<Animator>().enabled);
+		Assert.False(f.Air.GetComponent<Animator>().enabled);
+		Scene.Frames(10);
+		Assert.False(fall.GetComponent<Animator>().enabled);
+		Assert.Null(end.SoundBoom.GetComponent<AudioSource>().clip);
+		Host.Frame();
+		Assert.True(end.Booms[10].activeSelf);
+		Assert.True(fall.GetComponent<Animator>().enabled);
+		Assert.Equal("death", end.SoundBoom.GetComponent<AudioSource>().clip.name);
+		Assert.False(f.Level.StarAllLevel);
+		Scene.Frames(2);
+		Assert.True(f.Level.StarAllLevel);
+		Assert.True(f.Air.GetComponent<Animator>().enabled);
+		Assert.True(body);
+		Assert.False(end.MegaBoom.activeSelf);
+	}
+
+	[Fact]
+	public void Boss4FallsWhenItsFourGunsAreHitAndTheTowersShutDown()
+	{
+		Host.Reset();
+		GameObject body = Scene.Make("Towers", typeof(AudioSource));
+		Fight f = Level(3, body);
+		B1_destroy end = Destroyer(f, body, 4, 2);
+		GameObject[] guns = Tentacles(f, 4, 4);
+		GameObject[] gates = Objects("Gate", 8, typeof(Animator), typeof(StopAnimatorPause));
+		GameObject[] towers = Objects("Tower", 4, typeof(Animator), typeof(StopAnimatorPause), typeof(StartAnimation), typeof(AudioSource));
+		GameObject[] onGuns = { Turret(f, "OnGun1"), Turret(f, "OnGun2"), Turret(f, "OnGun3"), Turret(f, "OnGun4") };
+		foreach (GameObject g in gates.Concat(towers)) g.GetComponent<Animator>().enabled = false;
+		foreach (GameObject t in towers) t.GetComponent<StartAnimation>().Speed = 2f;
+		foreach (GameObject t in towers) t.GetComponent<StartAnimation>().enabled = false;
+		foreach (GameObject g in onGuns) g.GetComponent<LookAtAir>().enabled = false;
+		Set(end, "B4_Guns", guns, "Towers", towers, "Sparkles", Objects("Sparkle", 4), "SparklesSound", Objects("SparkleSound", 4, typeof(AudioSource)));
+		foreach (GameObject o in end.Sparkles) o.SetActive(false);
+		GameObject lamp = Scene.Make("ErrorLamp", typeof(Animator), typeof(StopAnimatorPause), typeof(TrainVolume));
+		Set(lamp.GetComponent<TrainVolume>(), "AudioTrain", lamp, "Ship", f.Ship, "MarkPosition", lamp);
+		lamp.GetComponent<TrainVolume>().enabled = false;
+		lamp.AddComponent<AudioSource>();
+		StartLevel4 start = Starter<StartLevel4>(f);
+		Set(start, "Boss", true, "ErrorLamp", lamp, "_train", new GameObject("Train"));
+		for (int i = 0; i < 4; i++)
+			Set(start, "GateL" + (i + 1), gates[2 * i], "GateR" + (i + 1), gates[2 * i + 1], "Tower" + (i + 1), towers[i],
+				"OnGun" + (i + 1), onGuns[i], "ColorGun" + (i + 1), guns[i]);
+
+		Scene.Frames(3);
+		Assert.All(gates.Concat(towers), g => Assert.True(g.GetComponent<Animator>().enabled));
+		Assert.All(onGuns, g => Assert.True(g.GetComponent<LookAtAir>().enabled));
+		Func<GameObject[]> open = () => Array.FindAll(guns, g => g && g.GetComponent<Collider2D>().enabled);
+		Assert.Single(open());
+		for (int lap = 1; lap < 4; lap++) Lap(f);
+		Assert.Equal(4, open().Length);
+
+		for (int hit = 0; hit < 4; hit++)
+		{
+			GameObject g = guns[3 - hit];
+			Bomb(f, 0, g);
+			Assert.Equal(3 - hit, end.ThisBoss);
+			Assert.False(g);
+			Assert.True(end.Sparkles[3 - hit].activeSelf);
+			Assert.True(end.Expl[3 - hit].activeSelf);
+			Assert.Equal(hit == 3, end.GoTimeToDestroy);
+			Assert.Equal(hit == 3, towers[0].GetComponent<StartAnimation>().enabled);
+		}
+		Assert.All(towers, t => Assert.Equal(true, Param(t, "Off")));
+		Assert.Equal("death", end.SoundBoom.GetComponent<AudioSource>().clip.name);
+		Assert.True(f.Background.GetComponent<Animator>().enabled);
+		Host.Frame();
+		Assert.Equal(2f, towers[3].GetComponent<Animator>().speed);
+		Scene.Frames(3);
+		Assert.True(f.Level.StarAllLevel);
+		Assert.All(end.SparklesSound, o => Assert.False(o.GetComponent<AudioSource>().enabled));
+		Assert.True(f.Air.GetComponent<Animator>().enabled);
+		Assert.True(body);
+	}
+
+	[Fact]
+	public void Boss5ShowsItsCoreAfterFourGunsAndFallsWhenTheCoreIsHit()
+	{
+		Host.Reset();
+		GameObject body = Scene.Make("Mothership", typeof(AudioSource));
+		Fight f = Level(4, body);
+		B1_destroy end = Destroyer(f, body, 5, 2);
+		GameObject[] guns = Tentacles(f, 4, 5);
+		foreach (GameObject g in guns) g.GetComponent<Collider2D>().enabled = true;
+		GameObject[] colours = Objects("ColorBoss", 3, typeof(Animator), typeof(BoxCollider2D));
+		GameObject core = colours[1];
+		core.tag = "Boss";
+		core.AddComponent<NameBossChtulhu>().Name = 4;
+		core.GetComponent<Collider2D>().enabled = false;
+		GameObject[] guts = Objects("Guts", 2);
+		guts[1].transform.position = new Vector3(1, 1, 0);
+		Set(end, "B5_Guns", guns.Concat(new[] { core }).ToArray(), "ColorBoss1", colours[0], "ColorBoss2", core,
+			"ColorBoss3", colours[2], "Guts1", guts[0], "Guts2", guts[1]);
+		GameObject[] slimes = Objects("Slime", 4);
+		StartLevel5 start = Starter<StartLevel5>(f);
+		Set(start, "Boss", true, "StartUfo", new GameObject("StartUfo"));
+		for (int i = 0; i < 4; i++)
+			Set(start, "Boss" + (i + 1), Turret(f, "Turret" + i), "Boss" + (i + 1) + "Color", guns[i], "Slime" + (i + 1) + "Obj", slimes[i]);
+
+		Scene.Frames(2);
+		Assert.All(slimes, o => Assert.False(o.activeSelf));
+		Assert.All(guns, g => Assert.Equal(3, g.GetComponent<BossLastShoot>().NowColorLevel));
+		Lap(f);
+		Assert.All(guns, g => Assert.Equal(4, Param(g, "Step")));
+
+		for (int hit = 0; hit < 4; hit++)
+		{
+			Bomb(f, 0, guns[hit]);
+			Assert.Equal(hit, end.ThisBoss);
+			Assert.False(guns[hit]);
+			Assert.True(end.Expl[hit].activeSelf);
+			Assert.Equal(hit == 3, core.GetComponent<Collider2D>().enabled);
+		}
+		Assert.All(colours, c => Assert.Equal(3, Param(c, "Step")));
+		Assert.False(end.GoTimeToDestroy);
+
+		Bomb(f, 0, core);
+		Assert.False(core);
+		Assert.False(guts[0]);
+		Assert.True(end.Expl[6].activeSelf);
+		Assert.Equal(new Vector3(1, 1, 0), end.Expl[6].transform.position);
+		Assert.True(end.GoTimeToDestroy);
+		Assert.Equal("death", end.SoundBoom.GetComponent<AudioSource>().clip.name);
+		Scene.Frames(4);
+		Assert.True(f.Level.StarAllLevel);
+		Assert.True(body);
 	}
 }
