@@ -497,4 +497,175 @@ public class BossTests
 		Assert.True(f.Level.StarAllLevel);
 		Assert.True(body);
 	}
+
+	static float[] Smoke(GameObject[] smoke) { return Array.ConvertAll(smoke, o => o.GetComponent<ParticleSystem>().emissionRate); }
+
+	[Theory]
+	[InlineData(false, new[] { 2, 3, 4, 5 })]
+	[InlineData(true, new[] { 0, 2, 2, 3 })]
+	public void EachLapRaisesTheColourStageAndWithTheTankEverySecondLap(bool tank, int[] stages)
+	{
+		Host.Reset();
+		PlayerPrefs.SetInt("Tank", tank ? 1 : 0);
+		Fight f = Level(0, null);
+		GameObject[] guns = { Scene.Make("Gun", typeof(Animator), typeof(BossLastShoot)), Scene.Make("Gun2", typeof(Animator)) };
+		guns[0].GetComponent<BossLastShoot>().LastColorLevel = 9;
+		Set(f.Air, "BossObj1", guns[0], "BossObj2", guns[1]);
+		Host.Frame();
+		foreach (int stage in stages)
+		{
+			Lap(f);
+			Assert.Equal(stage, guns[0].GetComponent<BossLastShoot>().NowColorLevel);
+			Assert.Equal(stage == 0 ? null : (object)stage, Param(guns[1], "Step"));
+		}
+	}
+
+	[Theory]
+	[InlineData(0, 0)]
+	[InlineData(1, 1)]
+	[InlineData(2, 2)]
+	public void Boss2LeftStillSmokesOnTheWindSideAndItsWheelsStandStill(int wind, int smoking)
+	{
+		Host.Reset();
+		PlayerPrefs.SetInt("_windDirection", wind);
+		GameObject body = Scene.Make("Boss2", typeof(B1_body));
+		Level(1, body);
+		GameObject[] smoke = Objects("Smoke", 3, typeof(ParticleSystem));
+		Set(body.GetComponent<B1_body>(), "Boss2", true, "Smoke", smoke[0], "SmokeL", smoke[1], "SmokeR", smoke[2], "speed", 5f);
+		GameObject wheel = Scene.Make("Wheel", typeof(B1_wheel));
+		wheel.GetComponent<B1_wheel>().NowVector = body;
+
+		Scene.Frames(3);
+		Assert.Equal(10, Smoke(smoke)[smoking]);
+		Assert.Equal(10, Smoke(smoke).Sum());
+		Assert.False(body.GetComponent<B1_body>().enabled);
+		Assert.Equal(Vector3.zero, body.transform.position);
+		Assert.True(Quaternion.identity == wheel.transform.rotation);
+	}
+
+	[Theory]
+	[InlineData(5, 3f, false)]
+	[InlineData(15, 3f, true)]
+	[InlineData(15, -8f, false)]
+	public void WithoutGoATurretWaitsItsTimeAndTracksOnlyPastMinX(int frames, float shipX, bool turned)
+	{
+		Host.Reset();
+		Fight f = Level(2, null);
+		GameObject turret = Turret(f, "Gun");
+		Set(turret.GetComponent<LookAtAir>(), "MyTime", 0.5f, "StartTime", 0.3f, "MinX", -5f, "MaxX", 5f);
+		f.Ship.transform.position = new Vector3(shipX, 3, 0);
+		Scene.Frames(frames);
+		Assert.Equal(turned, Quaternion.identity != turret.transform.rotation);
+	}
+
+	[Theory]
+	[InlineData(false, 4f, 3f)]
+	[InlineData(true, 1f, 4f)]
+	public void ABossShotEasesTowardItsMarkStopsInPauseAndGoesWhenTheLevelEnds(bool aliens, float x, float y)
+	{
+		Host.Reset();
+		Fight f = Level(4, null);
+		f.Ship.transform.position = new Vector3(4, 3, 0);
+		GameObject shot = Scene.Make("Shot", typeof(ShootBoss));
+		Set(shot.GetComponent<ShootBoss>(), "Ship", f.Ship, "speed", 5f, "Aliens", aliens, "Centre", 1f, "SoundShoot", Scene.Clip("shoot"));
+		Host.Frame();
+		Assert.Equal("shoot", f.Level.AudioEcho[0].GetComponent<AudioSource>().clip.name);
+		Assert.True(f.Level.AudioEcho[0].GetComponent<AudioSource>().isPlaying);
+		Vector3 at = shot.transform.position;
+		Host.Frame();
+		Assert.True(Vector3.Lerp(at, new Vector3(x, y, 0), 0.1f) == shot.transform.position);
+		at = shot.transform.position;
+		f.Level.Pause = true;
+		Host.Frame();
+		Assert.Equal(at, shot.transform.position);
+		f.Level.Pause = false;
+		f.Level.TheEnd = true;
+		Host.Frame();
+		Assert.False(shot);
+	}
+
+	[Theory]
+	[InlineData(1, 5f, 2f)]
+	[InlineData(1, -5f, -2f)]
+	[InlineData(2, 5f, 2f)]
+	[InlineData(2, -5f, -2f)]
+	[InlineData(3, 5f, 1f)]
+	[InlineData(4, 5f, 1f)]
+	[InlineData(5, 5f, 1f)]
+	public void AtTheLastColourTheBossTurnsToThePlaneAndFiresAsItCrossesTheCentre(int level, float shipX, float heading)
+	{
+		Host.Reset();
+		GameObject body = Scene.Make("Boss", typeof(B1_body));
+		Fight f = Level(level - 1, body);
+		B1_body patrol = body.GetComponent<B1_body>();
+		Set(patrol, "speed", 5f, "SpeedBoss", 2f);
+		// Boss 2 patrols right of the others: its turn points are 7 and 18.
+		float c = level == 2 ? 12 : 0;
+		body.transform.position = new Vector3(c, 0, 0);
+		GameObject[] guns = Tentacles(f, 4, level);
+		GameObject missile = new GameObject("Missile"), flash = new GameObject("Flash");
+		missile.SetActive(false);
+		flash.SetActive(false);
+		GameObject barrel = Scene.Make("Barrel", typeof(Backsliding));
+		Set(barrel.GetComponent<Backsliding>(), "EndCoordinates", -0.95f, "speed", 5f, "speedPos", -1f);
+		barrel.GetComponent<Backsliding>().enabled = false;
+		BossLastShoot shot = guns[1].GetComponent<BossLastShoot>();
+		Set(shot, "LastColorLevel", 2, "Level", f.Level.gameObject, "Missile", missile, "Ship", f.Ship, "Boss", body, "Centre", c,
+			"Air", f.Air.gameObject, "SpeedAir", 0.3f, "SpeedBoss", 0.5f, "Tentacle1", guns[0], "Tentacle2", guns[2],
+			"Tentacle3", guns[3], "Backsliding", barrel, "BackslidingBoom", flash, "AudioGun", Scene.Make("AudioGun", typeof(AudioSource)));
+		f.Air.BossObj1 = guns[1];
+		f.Ship.transform.position = new Vector3(c + shipX, 3, 0);
+		Host.Frame();
+		Lap(f);
+		Assert.True(shot.KillShip);
+		Assert.True(f.Level.Bonus_go);
+		Assert.Equal(heading, patrol.NowVector);
+		foreach (GameObject g in new[] { guns[0], guns[2] })
+		{
+			Assert.Equal(level > 2 ? 4 : (object)null, Param(g, "Step"));
+			Assert.Equal(level != 3 && level != 4, g.GetComponent<BossLastShoot>().enabled);
+		}
+
+		// Within one unit of Centre the game slows down; within half a unit the missile goes.
+		f.Ship.transform.position = new Vector3(c + 0.6f, 3, 0);
+		Host.Frame();
+		Assert.Equal(0.3f, f.Air.GetComponent<Animator>().speed);
+		Assert.Equal(level < 3 ? 0.5f : 5f, patrol.speed);
+		Assert.Equal(level == 3 ? 0.5f : 1f, guns[0].GetComponent<Animator>().speed);
+		Assert.False(missile.activeSelf);
+		f.Ship.transform.position = new Vector3(c - 0.4f, 3, 0);
+		Host.Frame();
+		Assert.True(missile.activeSelf);
+		Assert.True(flash.activeSelf);
+		Assert.True(shot.AudioGun.GetComponent<AudioSource>().isPlaying);
+		Assert.False(shot.enabled);
+
+		// The barrel recoils to EndCoordinates, comes back and stops.
+		float low = 0;
+		for (int i = 0; i < 40; i++, Host.Frame()) low = Math.Min(low, barrel.transform.localPosition.z);
+		Assert.InRange(low, -1f, -0.85f);
+		Assert.InRange(barrel.transform.localPosition.z, 0f, 0.2f);
+		Assert.False(barrel.GetComponent<Backsliding>().enabled);
+	}
+
+	[Fact]
+	public void TheHeadArmsItselfOnItsLapAndGreysTheTentacles()
+	{
+		Host.Reset();
+		Fight f = Level(2, null);
+		GameObject[] tentacles = Tentacles(f, 3, 3);
+		GameObject head = Scene.Make("Head", typeof(BossLastShoot), typeof(BossHead));
+		GameObject missile = new GameObject("Missile");
+		missile.SetActive(false);
+		Set(head.GetComponent<BossLastShoot>(), "LastColorLevel", 9, "Missile", missile, "Ship", f.Ship, "Centre", 2f);
+		Set(head.GetComponent<BossHead>(), "Air", f.Air.gameObject, "MyNum", 3, "Head", head, "ColorGun", tentacles);
+		f.Ship.transform.position = new Vector3(2.2f, 3, 0);
+		Host.Frame();
+		Lap(f);
+		Assert.True(head.GetComponent<BossHead>().enabled);
+		Lap(f);
+		Assert.All(tentacles, t => Assert.Equal(4, Param(t, "Step")));
+		Assert.False(head.GetComponent<BossHead>().enabled);
+		Assert.True(missile.activeSelf);
+	}
 }
