@@ -668,4 +668,49 @@ public class BossTests
 		Assert.False(head.GetComponent<BossHead>().enabled);
 		Assert.True(missile.activeSelf);
 	}
+
+	// ActiveAchiv's body is written elsewhere (J23), so the request is seen by the title handed to
+	// it, which the boss reads from LevelCreate's table only when it asks: with the table gone, a
+	// request fails.
+	[Theory]
+	[InlineData(1, "massive_target", 0, true)]
+	[InlineData(1, "massive_target", 1, false)]
+	[InlineData(5, "scorched_earth", 0, true)]
+	[InlineData(5, "scorched_earth", 1, false)]
+	public void TheBossAchievementIsAskedForOnlyWhileNotYetSaved(int level, string key, int saved, bool asked)
+	{
+		Host.Reset();
+		PlayerPrefs.SetInt(key, saved);
+		GameObject body = Scene.Make("Boss", typeof(B1_body), typeof(AudioSource));
+		Fight f = Level(level - 1, body);
+		B1_destroy end = Destroyer(f, body, level, 1);
+		Set(end, "B1_Gun1", Turret(f, "Gun"), "B5_Guns", Objects("Gun", 1), "Guts1", new GameObject("Guts1"),
+			"Guts2", new GameObject("Guts2"), "totalBoss", 4);
+		Host.Frame();
+		f.Level.A_MassiveTarget = f.Level.A_ScorchedEarth = null;
+		Exception e = Record.Exception(() => end.DestroyThisBoss());
+		Assert.Equal(asked, e is NullReferenceException);
+	}
+
+	[Fact]
+	public void AfterAFullTakeOffBoss1StartsWhenThePlayerGetsControl()
+	{
+		Host.Reset();
+		PlayerPrefs.SetInt("_Landing", 0);
+		GameObject body = Scene.Make("Boss1", typeof(B1_body), typeof(AudioSource));
+		Fight f = Level(0, body);
+		body.GetComponent<B1_body>().enabled = false;
+		body.GetComponent<AudioSource>().loop = true;
+		GameObject[] guns = Objects("Gun", 2, typeof(Animator));
+		StartLevel start = Starter<StartLevel>(f);
+		Set(start, "Pack1", true, "Boss", Turret(f, "Turret"), "BossBody", body, "Gun1", guns[0], "Gun2", guns[1]);
+		Scene.Frames(16, 1f);
+		Assert.False(body.GetComponent<B1_body>().enabled);
+		Assert.False(f.Air.enabled);
+		Scene.Frames(2, 1f);
+		Assert.True(f.Air.enabled);
+		Assert.True(body.GetComponent<B1_body>().enabled);
+		Assert.True(body.GetComponent<AudioSource>().isPlaying);
+		Assert.All(guns, g => Assert.Equal(1, Param(g, "Step")));
+	}
 }
