@@ -94,7 +94,7 @@ public class BossTests
 
 	// The pilot holds a key over a target zone at x; the plane drops a bomb there, which falls onto
 	// the part (as physics would) in the next frame.
-	static void Bomb(Fight f, float x, GameObject part)
+	static void Drop(Fight f, float x, GameObject part)
 	{
 		f.Zone.transform.position = new Vector3(x, 0, 0);
 		Host.Touch(f.Pilot, f.Zone);
@@ -149,7 +149,7 @@ public class BossTests
 	}
 
 	[Fact]
-	public void Boss1PatrolsWarnsShootsAndFallsToOneHit()
+	public void Boss1PatrolsAimsAndFallsToOneHit()
 	{
 		Host.Reset();
 		GameObject body = Scene.Make("Boss1", typeof(B1_body), typeof(AudioSource), typeof(BoxCollider2D));
@@ -200,7 +200,7 @@ public class BossTests
 		Lap(f);
 		Assert.Equal(2, shot.NowColorLevel);
 		Assert.Equal(2, Param(gun, "Step"));
-		Bomb(f, body.transform.position.x, body);
+		Drop(f, body.transform.position.x, body);
 		Assert.False(patrol.enabled);
 		Assert.False(turret.GetComponent<LookAtAir>().enabled);
 		Assert.True(end.Expl[0].activeSelf);
@@ -228,7 +228,7 @@ public class BossTests
 	public void Boss2SmokesWithTheWindTurnsItsWheelsAndFallsWhenBothGunsAreHit()
 	{
 		Host.Reset();
-		PlayerPrefs.SetInt("_windDirection", 2);
+		PlayerPrefs.SetInt("_windDirection", 1);
 		GameObject body = Scene.Make("Boss2", typeof(Animator), typeof(B1_body), typeof(AudioSource));
 		Fight f = Level(1, body);
 		B1_body patrol = body.GetComponent<B1_body>();
@@ -253,19 +253,19 @@ public class BossTests
 		Assert.True(patrol.enabled);
 		Assert.Equal(1, Param(guns[0], "Step"));
 		Assert.Equal(new Vector3(1, 0, 0), turrets[0].GetComponent<LookAtAir>().T);
-		Assert.Equal(new float[] { 0, 0, 10 }, Array.ConvertAll(smoke, s => s.GetComponent<ParticleSystem>().emissionRate));
+		Assert.Equal(new float[] { 0, 10, 0 }, Smoke(smoke));
 
-		// Heading right the wheel turns one way; past Right it turns back with the smoke on the left.
+		// The wheel turns as the boss moves; the smoke trails: SmokeR after the turn at Right, SmokeL at Left.
 		Quaternion turn = wheel.transform.rotation;
 		Host.Frame();
 		Assert.True(turn != wheel.transform.rotation);
 		for (int i = 0; i < 20 && !patrol.Change; i++) Host.Frame();
-		Assert.Equal(new float[] { 0, 0, 10 }, Array.ConvertAll(smoke, s => s.GetComponent<ParticleSystem>().emissionRate));
+		Assert.Equal(new float[] { 0, 0, 10 }, Smoke(smoke));
 		for (int i = 0; i < 40 && patrol.Change; i++) Host.Frame();
-		Assert.Equal(new float[] { 0, 10, 0 }, Array.ConvertAll(smoke, s => s.GetComponent<ParticleSystem>().emissionRate));
+		Assert.Equal(new float[] { 0, 10, 0 }, Smoke(smoke));
 
 		// First hit: Gun1 breaks and Gun2 takes over the colour stages.
-		Bomb(f, 0, guns[0]);
+		Drop(f, 0, guns[0]);
 		Assert.Equal(1, end.ThisBoss);
 		Assert.Same(end.B2_Gun_destroy, guns[0].GetComponent<SpriteRenderer>().sprite);
 		Assert.False(guns[0].GetComponent<Collider2D>().enabled);
@@ -277,7 +277,7 @@ public class BossTests
 		Assert.Equal(4, Param(guns[0], "Step"));
 
 		// Second hit: the boss stops, its wheels with it, and it blows up.
-		Bomb(f, 0, guns[1]);
+		Drop(f, 0, guns[1]);
 		Assert.False(patrol.enabled);
 		Assert.False(guns[1]);
 		turn = wheel.transform.rotation;
@@ -349,7 +349,7 @@ public class BossTests
 		{
 			GameObject t = tentacles[(hit + 1) % 3];
 			Vector3 at = t.transform.position = new Vector3(hit * 2 - 2, -2, 0);
-			Bomb(f, at.x, t);
+			Drop(f, at.x, t);
 			Assert.Equal((hit + 1) % 3, end.ThisBoss);
 			Assert.Equal(hit + 1, end.totalBoss);
 			Assert.True(end.Expl[end.ThisBoss].activeSelf);
@@ -425,7 +425,7 @@ public class BossTests
 		for (int hit = 0; hit < 4; hit++)
 		{
 			GameObject g = guns[3 - hit];
-			Bomb(f, 0, g);
+			Drop(f, 0, g);
 			Assert.Equal(3 - hit, end.ThisBoss);
 			Assert.False(g);
 			Assert.True(end.Sparkles[3 - hit].activeSelf);
@@ -477,7 +477,7 @@ public class BossTests
 
 		for (int hit = 0; hit < 4; hit++)
 		{
-			Bomb(f, 0, guns[hit]);
+			Drop(f, 0, guns[hit]);
 			Assert.Equal(hit, end.ThisBoss);
 			Assert.False(guns[hit]);
 			Assert.True(end.Expl[hit].activeSelf);
@@ -486,7 +486,7 @@ public class BossTests
 		Assert.All(colours, c => Assert.Equal(3, Param(c, "Step")));
 		Assert.False(end.GoTimeToDestroy);
 
-		Bomb(f, 0, core);
+		Drop(f, 0, core);
 		Assert.False(core);
 		Assert.False(guts[0]);
 		Assert.True(end.Expl[6].activeSelf);
