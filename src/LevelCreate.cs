@@ -527,40 +527,26 @@ public class LevelCreate : MonoBehaviour {
 	
 	private void ActiveAchivPosts(Posts PostsNow, string post)
 	{
-		if(PostsNow.Go == true)
+		if(PostsNow.Go)
 		{
 			PostsNow.Memory ++;
 			System.Array.Resize(ref PostsNow.MyText, PostsNow.NextText + PostsNow.Memory + 1);
 			PostsNow.MyText[PostsNow.NextText + PostsNow.Memory] = post;
+			return;
 		}
-		else if(PlayerPrefs.GetInt ("_MyLang") == 0 || PlayerPrefs.GetInt ("_MyLang") == 1 || PlayerPrefs.GetInt ("_MyLang") == 3)
-		{
-			PostsNow.MyText = new string[]{post};
-			PostsNow.NextText = 0;
-			PostsNow.Memory = 0;
-			PostsNow.NumberOfPosts = 0;
-			PostsNow.TextPosts[1].SetActive(false);
-			PostsNow.TextPosts_S[1].SetActive(false);
-			PostsNow.TextPosts[0].SetActive(true);
-			PostsNow.TextPosts_S[0].SetActive(true);
-			PostsNow.TextPosts[0].GetComponent<TextMesh>().text = post;
-			PostsNow.TextPosts_S[0].GetComponent<TextMesh>().text = post;
-			PostsNow.Go = true;
-		}
-		else if(PlayerPrefs.GetInt ("_MyLang") == 2 || PlayerPrefs.GetInt ("_MyLang") == 4)
-		{
-			PostsNow.MyText = new string[]{post};
-			PostsNow.NextText = 0;
-			PostsNow.Memory = 0;
-			PostsNow.NumberOfPosts = 1;
-			PostsNow.TextPosts[1].SetActive(true);
-			PostsNow.TextPosts_S[1].SetActive(true);
-			PostsNow.TextPosts[0].SetActive(false);
-			PostsNow.TextPosts_S[0].SetActive(false);
-			PostsNow.TextPosts[1].GetComponent<TextMesh>().text = post;
-			PostsNow.TextPosts_S[1].GetComponent<TextMesh>().text = post;
-			PostsNow.Go = true;
-		}
+		// Languages 2 and 4 use the second text slot, the others the first, as in ActivePosts.
+		int slot = (PlayerPrefs.GetInt ("_MyLang") == 2 || PlayerPrefs.GetInt ("_MyLang") == 4) ? 1 : 0;
+		PostsNow.MyText = new string[]{post};
+		PostsNow.NextText = 0;
+		PostsNow.Memory = 0;
+		PostsNow.NumberOfPosts = slot;
+		PostsNow.TextPosts[1 - slot].SetActive(false);
+		PostsNow.TextPosts_S[1 - slot].SetActive(false);
+		PostsNow.TextPosts[slot].SetActive(true);
+		PostsNow.TextPosts_S[slot].SetActive(true);
+		PostsNow.TextPosts[slot].GetComponent<TextMesh>().text = post;
+		PostsNow.TextPosts_S[slot].GetComponent<TextMesh>().text = post;
+		PostsNow.Go = true;
 	}
 	
 	/// <summary>

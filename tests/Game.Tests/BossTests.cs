@@ -43,7 +43,7 @@ public class BossTests
 		bomb.AddComponent<Bomb>().rigidbody2d = bomb.AddComponent<Rigidbody2D>();
 		Scene.Prefabs().Bomb = bomb;
 		Scene.Make("Main Camera");
-		foreach (string n in new[] { "Posts", "NameAchiv", "BodyAchiv" }) Scene.Make(n, typeof(Posts));
+		Scene.Pops();
 		Scene.Make("Stars", typeof(Stars)).GetComponent<Stars>().stars = Objects("Star", 3);
 		Bomb_Magazine magazine = Scene.Make("Bomb_Magazine", typeof(Bomb_Magazine)).GetComponent<Bomb_Magazine>();
 		magazine.Magazinne = Objects("Shell", 10);
@@ -669,9 +669,6 @@ public class BossTests
 		Assert.True(missile.activeSelf);
 	}
 
-	// ActiveAchiv's body is written elsewhere (J23), so the request is seen by the title handed to
-	// it, which the boss reads from LevelCreate's table only when it asks: with the table gone, a
-	// request fails.
 	[Theory]
 	[InlineData(1, "massive_target", 0, true)]
 	[InlineData(1, "massive_target", 1, false)]
@@ -686,10 +683,13 @@ public class BossTests
 		B1_destroy end = Destroyer(f, body, level, 1);
 		Set(end, "B1_Gun1", Turret(f, "Gun"), "B5_Guns", Objects("Gun", 1), "Guts1", new GameObject("Guts1"),
 			"Guts2", new GameObject("Guts2"), "totalBoss", 4);
+		PlayerPrefs.SetInt("_MyLang", 1);
 		Host.Frame();
-		f.Level.A_MassiveTarget = f.Level.A_ScorchedEarth = null;
-		Exception e = Record.Exception(() => end.DestroyThisBoss());
-		Assert.Equal(asked, e is NullReferenceException);
+		end.DestroyThisBoss();
+		Posts name = GameObject.Find("NameAchiv").GetComponent<Posts>();
+		Assert.Equal(1, PlayerPrefs.GetInt(key));
+		Assert.Equal(asked, name.Go);
+		Assert.Equal(asked ? (level == 1 ? "Massive Target" : "Scorched Earth") : "", name.TextPosts[0].GetComponent<TextMesh>().text);
 	}
 
 	[Fact]

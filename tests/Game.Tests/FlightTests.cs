@@ -131,9 +131,7 @@ public partial class LevelPlayTests
 		for (int i = 0; i < 10; i++) magazine.Magazinne[i] = Part(magazine.gameObject, "Slot" + i, true);
 		magazine.Air = air;
 		magazine.Pilot = pilot.gameObject;
-		Pop("Posts");
-		Pop("NameAchiv");
-		Pop("BodyAchiv");
+		Scene.Pops();
 		return level;
 	}
 
@@ -158,15 +156,6 @@ public partial class LevelPlayTests
 		go.transform.parent = parent.transform;
 		if (!active) go.SetActive(false);
 		return go;
-	}
-
-	static Posts Pop(string name)
-	{
-		Posts posts = Scene.Make(name, typeof(Animator), typeof(Posts)).GetComponent<Posts>();
-		posts.TextPosts = new[] { Part(posts.gameObject, "T0", true, typeof(TextMesh)), Part(posts.gameObject, "T1", true, typeof(TextMesh)) };
-		posts.TextPosts_S = new[] { Part(posts.gameObject, "S0", true, typeof(TextMesh)), Part(posts.gameObject, "S1", true, typeof(TextMesh)) };
-		posts.AddColor = true; // set in the inspector: a pop-up fades in when it starts
-		return posts;
 	}
 
 	static Sprite[] Sprites(int count)

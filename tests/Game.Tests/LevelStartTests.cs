@@ -38,7 +38,7 @@ public class LevelStartTests
 	{
 		if (!GameObject.Find("Music")) Kept();
 		Scene.Make("Main Camera", typeof(Camera)).tag = "MainCamera";
-		foreach (string name in new[] { "NameAchiv", "BodyAchiv", "Posts" }) Scene.Make(name, typeof(Posts));
+		Scene.Pops();
 		Scene.Make("Stars", typeof(Stars)).GetComponent<Stars>().stars = Many("Star", 3);
 		Scene.Make("Bomb_Magazine", typeof(Bomb_Magazine)).GetComponent<Bomb_Magazine>().Magazinne = Many("Bomb", 10);
 		GameObject go = Scene.Make("Level", typeof(LevelCreate));

@@ -82,7 +82,7 @@ public class RoundEndTests
 		level.RecordScoresText = Many(2, "Record", typeof(TextMesh));
 		level.Landing = Scene.Clip("Landing");
 		level.StopMachine = Scene.Clip("StopMachine");
-		foreach (string name in new[] { "NameAchiv", "BodyAchiv", "Posts" }) Obj(name, typeof(Posts));
+		Scene.Pops();
 		Obj("Stars", typeof(Stars));
 		Obj("Bomb_Magazine", typeof(Bomb_Magazine)).GetComponent<Bomb_Magazine>().Magazinne = Many(10, "Mag");
 		air = Obj("Air", typeof(Aircraft), typeof(Animator), typeof(BoxCollider2D)).GetComponent<Aircraft>();

@@ -47,6 +47,26 @@ static class Scene
 		return prefabs;
 	}
 
+	/// <summary>The level's pop-ups "Posts", "NameAchiv" and "BodyAchiv", each with its two language
+	/// slots and their shadows, fading in when started as the inspector sets them.</summary>
+	public static void Pops()
+	{
+		foreach (string name in new[] { "Posts", "NameAchiv", "BodyAchiv" })
+		{
+			Posts posts = Make(name, typeof(Animator), typeof(Posts)).GetComponent<Posts>();
+			posts.TextPosts = new[] { Slot(posts, "T0"), Slot(posts, "T1") };
+			posts.TextPosts_S = new[] { Slot(posts, "S0"), Slot(posts, "S1") };
+			posts.AddColor = true;
+		}
+	}
+
+	static GameObject Slot(Posts posts, string name)
+	{
+		GameObject slot = Text(name);
+		slot.transform.parent = posts.transform;
+		return slot;
+	}
+
 	public static AudioClip Clip(string name) { return new AudioClip { name = name }; }
 
 	public static void Frames(int count, float deltaTime = 0.02f)
