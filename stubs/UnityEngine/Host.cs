@@ -40,7 +40,7 @@ namespace UnityEngine
 			pressed.Clear(); released.Clear();
 			contacts.Clear(); entered.Clear(); parted.Clear(); waits.Clear();
 			Time.time = 0; Time.deltaTime = 0; frameCount = 0;
-			Pointer = null; mouseOver = null;
+			Pointer = null; mouseOver = null; Cursor.texture = null;
 			LoadedLevel = -1; pendingLevel = -1; loading = null;
 			QuitCalled = false; OpenedUrl = null;
 		}

@@ -108,7 +108,10 @@ namespace UnityEngine
 
 	public static class Cursor
 	{
-		public static void SetCursor(Texture2D texture, Vector2 hotspot, CursorMode mode) { }
+		// Nothing is drawn: the host only keeps the texture in use.
+		internal static Texture2D texture;
+
+		public static void SetCursor(Texture2D texture, Vector2 hotspot, CursorMode mode) { Cursor.texture = texture; }
 	}
 
 	// Nothing is drawn, so no button is ever clicked.

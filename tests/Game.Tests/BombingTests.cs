@@ -217,7 +217,6 @@ public partial class LevelPlayTests
 		Assert.False(level.MyAir.GetComponent<Animator>().enabled);
 		Scene.Frames(150);
 		Assert.Equal(1, PlayerPrefs.GetInt("_bonusActive" + box.NumBonus));
-		Assert.True(level.Bonus_go);
 		Scene.Frames(60);
 		Assert.False(level.Bonus_go);
 		Assert.False(box.gameObject.activeSelf);

@@ -244,6 +244,9 @@ public partial class MenuTests
 		Assert.Equal(-0.8f, Sfx.panStereo);
 		Assert.Equal(0f, Src(sounds[0]).volume);
 		Assert.Equal(0f, Src(music.MainShip_Audio).volume);
+		Assert.Same(cursor.Cursors[0], Cursor.texture);
+		Scene.Frames(5);
+		Assert.Same(cursor.Cursors[1], Cursor.texture);
 
 		Press(KeyCode.Escape);
 
