@@ -329,7 +329,7 @@ public class BossTests
 		Scene.Frames(3);
 		Assert.Equal(100, start.Gun1.GetComponent<LookAtAir>().MaxX);
 		// The boss stays in place, its sound on.
-		Assert.Equal(Vector3.zero, body.transform.position);
+		Assert.Equal(new Vector3(0, 0, 0), body.transform.position);
 		Assert.True(body.GetComponent<AudioSource>().enabled);
 
 		// The tentacles start one stage apart: one is out at once, each lap brings out the next.
@@ -539,7 +539,7 @@ public class BossTests
 		Assert.Equal(10, Smoke(smoke)[smoking]);
 		Assert.Equal(10, Smoke(smoke).Sum());
 		Assert.False(body.GetComponent<B1_body>().enabled);
-		Assert.Equal(Vector3.zero, body.transform.position);
+		Assert.Equal(new Vector3(0, 0, 0), body.transform.position);
 		Assert.True(Quaternion.identity == wheel.transform.rotation);
 	}
 

@@ -328,7 +328,7 @@ public class SceneryTests
 		Assert.InRange(battle.MyT, 99f, 100f);
 
 		Assert.True(galaxy.transform.rotation == Quaternion.Euler(0, -10 * Time.time, 0));
-		Assert.Equal(10f, Vector3.Distance(view.transform.position, Vector3.zero), 3);
+		Assert.Equal(10f, Vector3.Distance(view.transform.position, new Vector3(0, 0, 0)), 3);
 		Assert.True(view.transform.rotation == Quaternion.Euler(0, 30 * 66, 0));
 	}
 
