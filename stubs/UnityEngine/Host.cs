@@ -257,7 +257,7 @@ namespace UnityEngine
 		// Instantiate: copies the object with its children and components and points references
 		// inside the copy at the copied parts. Scripts keep their public fields, as Unity's
 		// serialisation keeps them; the rest start as new.
-		internal static Object Copy(Object original, Transform parent)
+		internal static Object Copy(Object original)
 		{
 			GameObject root = original is GameObject ? (GameObject)original : ((Component)original).gameObject;
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();

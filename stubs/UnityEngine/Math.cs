@@ -21,7 +21,6 @@ namespace UnityEngine
 
 		public static Vector3 up { get { return new Vector3(0, 1, 0); } }
 		public static Vector3 back { get { return new Vector3(0, 0, -1); } }
-		internal static Vector3 forward { get { return new Vector3(0, 0, 1); } }
 
 		internal float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
 

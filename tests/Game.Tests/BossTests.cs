@@ -117,14 +117,6 @@ public class BossTests
 		return turret;
 	}
 
-	// What the code set on an animator (the stand-in keeps it for the clips, which are not here).
-	static object Param(GameObject go, string name)
-	{
-		FieldInfo p = typeof(Animator).GetField("parameters", BindingFlags.Instance | BindingFlags.NonPublic);
-		System.Collections.Generic.Dictionary<string, object> all = (System.Collections.Generic.Dictionary<string, object>)p.GetValue(go.GetComponent<Animator>());
-		return all.ContainsKey(name) ? all[name] : null;
-	}
-
 	static GameObject Part(string name, int number, params Type[] components)
 	{
 		GameObject part = Scene.Make(name, components);
@@ -199,7 +191,7 @@ public class BossTests
 		// A lap raises the colour stage; a bomb on the boss ends it.
 		Lap(f);
 		Assert.Equal(2, shot.NowColorLevel);
-		Assert.Equal(2, Param(gun, "Step"));
+		Assert.Equal(2, Scene.Param(gun, "Step"));
 		Drop(f, body.transform.position.x, body);
 		Assert.False(patrol.enabled);
 		Assert.False(turret.GetComponent<LookAtAir>().enabled);
@@ -251,7 +243,7 @@ public class BossTests
 
 		Host.Frame();
 		Assert.True(patrol.enabled);
-		Assert.Equal(1, Param(guns[0], "Step"));
+		Assert.Equal(1, Scene.Param(guns[0], "Step"));
 		Assert.Equal(new Vector3(1, 0, 0), turrets[0].GetComponent<LookAtAir>().T);
 		Assert.Equal(new float[] { 0, 10, 0 }, Smoke(smoke));
 
@@ -274,7 +266,7 @@ public class BossTests
 		Assert.False(end.GoTimeToDestroy);
 		Lap(f);
 		Assert.Equal(2, guns[1].GetComponent<BossLastShoot>().NowColorLevel);
-		Assert.Equal(4, Param(guns[0], "Step"));
+		Assert.Equal(4, Scene.Param(guns[0], "Step"));
 
 		// Second hit: the boss stops, its wheels with it, and it blows up.
 		Drop(f, 0, guns[1]);
@@ -341,7 +333,7 @@ public class BossTests
 		Lap(f);
 		Assert.Equal(3, open().Length);
 		Assert.Equal(3, first.GetComponent<BossLastShoot>().NowColorLevel);
-		Assert.Equal(3, Param(first, "Step"));
+		Assert.Equal(3, Scene.Param(first, "Step"));
 		Assert.Equal(new[] { 1, 2, 3 }, Array.ConvertAll(tentacles, t => t.GetComponent<BossLastShoot>().NowColorLevel).OrderBy(n => n));
 
 		// Each hit takes the tentacle it lands on; the eye opens and, when its clip says so, cries.
@@ -356,7 +348,7 @@ public class BossTests
 			Assert.Equal(at, end.Expl[end.ThisBoss].transform.position);
 			Assert.False(t);
 			Assert.True(eye.GetComponent<Animator>().enabled);
-			Assert.Equal(true, Param(eye, "Open"));
+			Assert.Equal(true, Scene.Param(eye, "Open"));
 			eye.GetComponent<EyeChtulhu>().Go = true;
 			Host.Frame();
 			AudioSource cry = eye.GetComponent<EyeChtulhu>().Audioobject.GetComponent<AudioSource>();
@@ -433,7 +425,7 @@ public class BossTests
 			Assert.Equal(hit == 3, end.GoTimeToDestroy);
 			Assert.Equal(hit == 3, towers[0].GetComponent<StartAnimation>().enabled);
 		}
-		Assert.All(towers, t => Assert.Equal(true, Param(t, "Off")));
+		Assert.All(towers, t => Assert.Equal(true, Scene.Param(t, "Off")));
 		Assert.Equal("death", end.SoundBoom.GetComponent<AudioSource>().clip.name);
 		Assert.True(f.Background.GetComponent<Animator>().enabled);
 		Host.Frame();
@@ -473,7 +465,7 @@ public class BossTests
 		Assert.All(slimes, o => Assert.False(o.activeSelf));
 		Assert.All(guns, g => Assert.Equal(3, g.GetComponent<BossLastShoot>().NowColorLevel));
 		Lap(f);
-		Assert.All(guns, g => Assert.Equal(4, Param(g, "Step")));
+		Assert.All(guns, g => Assert.Equal(4, Scene.Param(g, "Step")));
 
 		for (int hit = 0; hit < 4; hit++)
 		{
@@ -483,7 +475,7 @@ public class BossTests
 			Assert.True(end.Expl[hit].activeSelf);
 			Assert.Equal(hit == 3, core.GetComponent<Collider2D>().enabled);
 		}
-		Assert.All(colours, c => Assert.Equal(3, Param(c, "Step")));
+		Assert.All(colours, c => Assert.Equal(3, Scene.Param(c, "Step")));
 		Assert.False(end.GoTimeToDestroy);
 
 		Drop(f, 0, core);
@@ -516,7 +508,7 @@ public class BossTests
 		{
 			Lap(f);
 			Assert.Equal(stage, guns[0].GetComponent<BossLastShoot>().NowColorLevel);
-			Assert.Equal(stage == 0 ? null : (object)stage, Param(guns[1], "Step"));
+			Assert.Equal(stage == 0 ? null : (object)stage, Scene.Param(guns[1], "Step"));
 		}
 	}
 
@@ -622,7 +614,7 @@ public class BossTests
 		Assert.Equal(heading, patrol.NowVector);
 		foreach (GameObject g in new[] { guns[0], guns[2] })
 		{
-			Assert.Equal(level > 2 ? 4 : (object)null, Param(g, "Step"));
+			Assert.Equal(level > 2 ? 4 : (object)null, Scene.Param(g, "Step"));
 			Assert.Equal(level != 3 && level != 4, g.GetComponent<BossLastShoot>().enabled);
 		}
 
@@ -664,7 +656,7 @@ public class BossTests
 		Lap(f);
 		Assert.True(head.GetComponent<BossHead>().enabled);
 		Lap(f);
-		Assert.All(tentacles, t => Assert.Equal(4, Param(t, "Step")));
+		Assert.All(tentacles, t => Assert.Equal(4, Scene.Param(t, "Step")));
 		Assert.False(head.GetComponent<BossHead>().enabled);
 		Assert.True(missile.activeSelf);
 	}
@@ -711,6 +703,6 @@ public class BossTests
 		Assert.True(f.Air.enabled);
 		Assert.True(body.GetComponent<B1_body>().enabled);
 		Assert.True(body.GetComponent<AudioSource>().isPlaying);
-		Assert.All(guns, g => Assert.Equal(1, Param(g, "Step")));
+		Assert.All(guns, g => Assert.Equal(1, Scene.Param(g, "Step")));
 	}
 }

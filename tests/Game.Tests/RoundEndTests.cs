@@ -29,14 +29,6 @@ public class RoundEndTests
 		return Enumerable.Range(0, count).Select(i => Obj(name + i, parts)).ToArray();
 	}
 
-	// The parameters that the scripts set on an Animator, as the stand-in keeps them.
-	static object Param(GameObject go, string name)
-	{
-		var all = (System.Collections.Generic.Dictionary<string, object>)typeof(Animator)
-			.GetField("parameters", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(go.GetComponent<Animator>());
-		return all.ContainsKey(name) ? all[name] : null;
-	}
-
 	static Collider2D Col(GameObject go) { return go.GetComponent<Collider2D>(); }
 
 	static AudioSource Src(GameObject go) { return go.GetComponent<AudioSource>(); }
@@ -216,16 +208,16 @@ public class RoundEndTests
 		Assert.True(over.Paratrooper1.activeSelf);
 		Assert.True(over.Pilot.activeSelf);
 		Scene.Frames(10);
-		Assert.Equal(8, Param(over.Pilot, "Chenge"));
+		Assert.Equal(8, Scene.Param(over.Pilot, "Chenge"));
 		Assert.Equal(over.Paratrooper2, over.Paratrooper1.GetComponent<SpriteRenderer>().sprite);
 		Assert.True(over.Pilot.transform.position.y > 0);
 		Assert.False(over.General.activeSelf);
 		Scene.Frames(50);
 		Assert.False(over.Pilot.activeSelf); // walked off the top
-		Assert.Equal(7, Param(over.General, "Chenge"));
+		Assert.Equal(7, Scene.Param(over.General, "Chenge"));
 		Assert.False(over.Babka.activeSelf);
 		Scene.Frames(50);
-		Assert.Equal(3, Param(over.Babka, "Chenge"));
+		Assert.Equal(3, Scene.Param(over.Babka, "Chenge"));
 		granny.Go = true; // as the granny's clip sets it
 		string heard = "";
 		for (int i = 0; i < 20; i++) { Host.Frame(); if (!heard.EndsWith(Src(over.Babka).clip.name)) heard += Src(over.Babka).clip.name; }
@@ -235,7 +227,7 @@ public class RoundEndTests
 		Assert.True(over.Crowds.activeSelf);
 		Assert.False(over.enabled);
 		Host.Frame();
-		Assert.InRange((int)Param(crowd.Peoples[1], "Chenge"), 1, 6);
+		Assert.InRange((int)Scene.Param(crowd.Peoples[1], "Chenge"), 1, 6);
 		Clip(crowd, "FootStep");
 		Clip(crowd, "FootStep");
 		Assert.Equal(new[] { "FootL(Clone)", "FootL(Clone)", "FootR(Clone)", "FootR(Clone)" }, crowd.Steps.Take(4).Select(f => f.name));
@@ -243,9 +235,9 @@ public class RoundEndTests
 		Scene.Frames(12);
 		Assert.True(crowd.transform.position.x < 0 && crowd.transform.position.y > 0.4f);
 		Host.Frame();
-		Assert.Equal(0, Param(crowd.Peoples[0], "Chenge"));
+		Assert.Equal(0, Scene.Param(crowd.Peoples[0], "Chenge"));
 		Host.Frame();
-		Assert.InRange((int)Param(crowd.Peoples[0], "Chenge"), 1, 6);
+		Assert.InRange((int)Scene.Param(crowd.Peoples[0], "Chenge"), 1, 6);
 		Host.Frame();
 		Assert.Equal(crowd.StartPosition, crowd.transform.position);
 	}
@@ -716,7 +708,7 @@ public class RoundEndTests
 		Scene.Frames(250);
 		Assert.Equal(reverse, landing.Cam.GetComponent<TrackingCameraD>().enabled);
 		Assert.Equal(!reverse, landing.Cam.GetComponent<TrackingCamera>().enabled);
-		Assert.Equal(pack == 4 ? null : (object)4, Param(ship, "Step"));
+		Assert.Equal(pack == 4 ? null : (object)4, Scene.Param(ship, "Step"));
 		Assert.Equal(endTime, landing.GameTimerToTheEnd.GetComponent<GameTimerToTheEnd>().EndTime);
 		Assert.Equal(pack == 4, stels.enabled);
 		Assert.Equal(pack != 4, ship.activeSelf); // the stealth plane faded out
@@ -749,7 +741,7 @@ public class RoundEndTests
 		ufo.transform.position = new Vector3(-13, 0, 0); // as its clip flies it off
 		Host.Frame();
 		Assert.False(ufo.gameObject.activeSelf);
-		Assert.Equal(true, Param(gameLevel, "FlyAway"));
+		Assert.Equal(true, Scene.Param(gameLevel, "FlyAway"));
 		Assert.True(ufoSound.enabled);
 		Assert.Equal(level.Landing, Src(landing.AirAudio).clip);
 		Scene.Frames(340);

@@ -67,6 +67,13 @@ static class Scene
 		return slot;
 	}
 
+	/// <summary>What the code last set on the object's Animator for the parameter (null: never set).</summary>
+	public static object Param(GameObject go, string name)
+	{
+		object value;
+		return go.GetComponent<Animator>().parameters.TryGetValue(name, out value) ? value : null;
+	}
+
 	public static AudioClip Clip(string name) { return new AudioClip { name = name }; }
 
 	public static void Frames(int count, float deltaTime = 0.02f)

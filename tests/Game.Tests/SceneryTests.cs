@@ -42,19 +42,6 @@ public class SceneryTests
 
 	static AudioSource Source(string name) { return Scene.Make(name, typeof(AudioSource)).GetComponent<AudioSource>(); }
 
-	// What the object's Animator was last told for the parameter (null: never set).
-	static object Param(GameObject go, string name)
-	{
-		Dictionary<string, object> p = (Dictionary<string, object>)typeof(Animator)
-			.GetField("parameters", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(go.GetComponent<Animator>());
-		return p.ContainsKey(name) ? p[name] : null;
-	}
-
-	static float Simulated(ParticleSystem p)
-	{
-		return (float)typeof(ParticleSystem).GetField("time", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(p);
-	}
-
 	static Cloud Clouds(int count)
 	{
 		Cloud group = Make<Cloud>("Clouds");
@@ -121,7 +108,7 @@ public class SceneryTests
 
 		ParticleSystem rain = vane.RainR.GetComponent<ParticleSystem>();
 		Assert.True(vane.RainR.activeSelf && rain.isPlaying);
-		Assert.Equal(10f, Simulated(rain));
+		Assert.Equal(10f, rain.time);
 		Assert.False(vane.RainL.activeSelf);
 		Assert.True(vane.Lightning.activeSelf && vane.Drops.activeSelf && vane.Inei.activeSelf);
 		Assert.Equal(-1f, vane.transform.localScale.x);
@@ -238,14 +225,14 @@ public class SceneryTests
 		Assert.Equal(-0.8f, song.panStereo);
 
 		play(3);
-		Assert.Equal(true, Param(whale.gameObject, "Go")); // risen
+		Assert.Equal(true, Scene.Param(whale.gameObject, "Go")); // risen
 		whale.Font = true; // as the whale's clip does
 		play(1);
 		Assert.False(whale.GetComponent<Animator>().enabled);
-		Assert.Equal(true, Param(fountain.gameObject, "Fountain"));
+		Assert.Equal(true, Scene.Param(fountain.gameObject, "Fountain"));
 		fountain.EndFountain = true; // as the fountain's clip does
 		play(8);
-		Assert.Equal(false, Param(fountain.gameObject, "Fountain"));
+		Assert.Equal(false, Scene.Param(fountain.gameObject, "Fountain"));
 		Assert.False(whale.gameObject.activeSelf);
 		Assert.True(whale.Go && whale.GetComponent<Animator>().enabled);
 		Assert.Equal(0f, whale.transform.localPosition.y, 0.6f);
@@ -316,7 +303,7 @@ public class SceneryTests
 		SpriteRenderer ship = battle.Ship.GetComponent<SpriteRenderer>();
 		Assert.True(ship.enabled);
 		Assert.Contains(ship.sprite, battle.ShipSprite);
-		Assert.Equal(true, Param(battle.Ship, "Go"));
+		Assert.Equal(true, Scene.Param(battle.Ship, "Go"));
 		level.Pause = true;
 		float paused = battle.MyT;
 		Scene.Frames(20, 0.1f);
@@ -324,7 +311,7 @@ public class SceneryTests
 		level.Pause = false;
 		Scene.Frames(20, 0.1f);
 		Assert.False(ship.enabled);
-		Assert.Equal(false, Param(battle.Ship, "Go"));
+		Assert.Equal(false, Scene.Param(battle.Ship, "Go"));
 		Assert.InRange(battle.MyT, 99f, 100f);
 
 		Assert.True(galaxy.transform.rotation == Quaternion.Euler(0, -10 * Time.time, 0));
@@ -355,7 +342,7 @@ public class SceneryTests
 		Assert.Equal(scale, vane.transform.localScale.x);
 		Assert.Equal(relax, vane.RelaxSpaceSet.activeSelf);
 		Assert.Equal(battle, vane.StarBatle.activeSelf);
-		Assert.Equal(vaneOn, Param(vane.gameObject, "On"));
+		Assert.Equal(vaneOn, Scene.Param(vane.gameObject, "On"));
 	}
 
 	[Theory]

@@ -75,7 +75,7 @@ public class SoundTests
 		Assert.Equal(0.5f, boom.volume);
 		Assert.False(boom.GetComponent<MyVolume>().enabled);
 		Assert.True(sparks.isPlaying);
-		Assert.Equal(3f, (float)typeof(ParticleSystem).GetField("time", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(sparks));
+		Assert.Equal(3f, sparks.time);
 
 		level.Pause = false;
 		air.enabled = true;
