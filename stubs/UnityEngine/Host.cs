@@ -1,6 +1,7 @@
 // A stand-in for the Unity engine: Host is the handle of the program that plays Unity's part (a
 // test or the example). Unity has no such class. It runs frames, input, pointer and trigger
-// contacts, keeps prefabs and the scene's objects, and records level loads, Quit and OpenURL.
+// contacts, clicks on GUI buttons, keeps prefabs and the scene's objects, and records level loads,
+// Quit and OpenURL.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -20,6 +21,7 @@ namespace UnityEngine
 		static readonly List<Collider2D[]> parted = new List<Collider2D[]>();
 		static readonly Dictionary<MonoBehaviour, Dictionary<IEnumerator, float>> waits = new Dictionary<MonoBehaviour, Dictionary<IEnumerator, float>>();
 		static GameObject mouseOver;
+		static string click;
 		static int pendingLevel = -1;
 
 		/// <summary>What the mouse is over.</summary>
@@ -40,7 +42,7 @@ namespace UnityEngine
 			pressed.Clear(); released.Clear();
 			contacts.Clear(); entered.Clear(); parted.Clear(); waits.Clear();
 			Time.time = 0; Time.deltaTime = 0; frameCount = 0;
-			Pointer = null; mouseOver = null; Cursor.texture = null;
+			Pointer = null; mouseOver = null; Cursor.texture = null; click = null; GUI.clicked = null;
 			LoadedLevel = -1; pendingLevel = -1; loading = null;
 			QuitCalled = false; OpenedUrl = null;
 		}
@@ -49,6 +51,9 @@ namespace UnityEngine
 		public static void Press(KeyCode key) { pressed.Add(key); }
 
 		public static void Release(KeyCode key) { released.Add(key); }
+
+		/// <summary>The next Frame's OnGUI finds the GUI.Button with this label pressed, once.</summary>
+		public static void Click(string label) { click = label; }
 
 		/// <summary>A trigger contact between two colliders begins.</summary>
 		public static void Touch(Collider2D a, Collider2D b) { contacts.Add(new[] { a, b }); }
@@ -94,6 +99,9 @@ namespace UnityEngine
 			Triggers();
 			Mouse();
 			Send("Update");
+			GUI.clicked = click; click = null;
+			Send("OnGUI");
+			GUI.clicked = null;
 			Coroutines();
 			foreach (Component c in components.ToArray())
 				if (c is AudioSource && !c.destroyed) ((AudioSource)c).Advance(deltaTime);

@@ -114,10 +114,17 @@ namespace UnityEngine
 		public static void SetCursor(Texture2D texture, Vector2 hotspot, CursorMode mode) { Cursor.texture = texture; }
 	}
 
-	// Nothing is drawn, so no button is ever clicked.
+	// Nothing is drawn: a button is pressed only when the host clicks its label (Host.Click), once.
 	public static class GUI
 	{
-		public static bool Button(Rect position, string text) { return false; }
+		internal static string clicked;
+
+		public static bool Button(Rect position, string text)
+		{
+			if (text != clicked) return false;
+			clicked = null;
+			return true;
+		}
 	}
 
 	public sealed class WaitForSeconds

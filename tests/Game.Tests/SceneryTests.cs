@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 // J30: the scenery of a level: weather, clouds, rain drops, birds, people and cars, the train, and
-// the cycles of submarine, whale, seagulls, crane and space battle.
+// the cycles of submarine, whale, seagulls, crane and space battle, and the orbiting camera.
 public class SceneryTests
 {
 	// "Level" after its Awake (it finds these objects); Weather and WindDirection stand for its
@@ -276,10 +276,6 @@ public class SceneryTests
 		battle.totalSprites = 2;
 		battle.Ship = Scene.Make("Ship", typeof(SpriteRenderer), typeof(Animator));
 		battle.Ship.GetComponent<SpriteRenderer>().enabled = false;
-		CameraMovement view = Make<CameraMovement>("Camera");
-		view.transform.position = new Vector3(10, 0, 0);
-		view.pivot = Scene.Make("Pivot").transform;
-		view.speed = 30;
 
 		Scene.Frames(2, 0.1f);
 		Assert.False(gull.gameObject.activeSelf || cry.enabled);
@@ -315,8 +311,31 @@ public class SceneryTests
 		Assert.InRange(battle.MyT, 99f, 100f);
 
 		Assert.True(galaxy.transform.rotation == Quaternion.Euler(0, -10 * Time.time, 0));
-		Assert.Equal(10f, Vector3.Distance(view.transform.position, new Vector3(0, 0, 0)), 3);
-		Assert.True(view.transform.rotation == Quaternion.Euler(0, 30 * 66, 0));
+	}
+
+	[Fact]
+	public void ResetCameraPutsTheOrbitingCameraBackAtItsStartPoseAndItOrbitsOnFromThere()
+	{
+		Host.Reset();
+		CameraMovement view = Make<CameraMovement>("Camera");
+		view.transform.position = new Vector3(10, 0, 0);
+		view.pivot = Scene.Make("Pivot").transform;
+		view.speed = 30;
+		Vector3 start = view.transform.position;
+
+		Scene.Frames(3);
+		Host.Click("Quit"); // another label: the orbit goes on
+		Host.Frame();
+		Assert.Equal(0f, Vector3.Distance(view.transform.position, Quaternion.Euler(0, 120, 0) * start), 3);
+		Assert.True(view.transform.rotation == Quaternion.Euler(0, 120, 0));
+
+		Host.Click("Reset Camera");
+		Host.Frame();
+		Assert.Equal(start, view.transform.position);
+		Assert.True(view.transform.rotation == Quaternion.identity);
+		Host.Frame();
+		Assert.Equal(0f, Vector3.Distance(view.transform.position, Quaternion.Euler(0, 30, 0) * start), 3);
+		Assert.True(view.transform.rotation == Quaternion.Euler(0, 30, 0));
 	}
 
 	[Theory]
