@@ -316,6 +316,7 @@ public class B1_destroy : MonoBehaviour
 			MyShip.GetComponent<Animator>().enabled = true;
 			Background.GetComponent<Animator> ().enabled = false;
 			Background.transform.position = DataBackground;
+			GoTimeToDestroy = false;
 		}
 	}
 

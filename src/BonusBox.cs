@@ -404,6 +404,8 @@ public class BonusBox : MonoBehaviour {
 				MyShip.GetComponent<Animator>().enabled=true;MyTime=100;
 				levelCreate.MainHouses.GetComponent<StopAnimatorPause>().enabled=false;
 				levelCreate.BackGround.GetComponent<StopAnimatorPause>().enabled=false;
+				levelCreate.MainHouses.GetComponent<Animator>().enabled=false;
+				levelCreate.BackGround.GetComponent<Animator>().enabled=false;
 				gameObject.SetActive(false);
 				levelCreate.NowBonus=false;NuclearBomb=false;}}
 		//перезарядка Взрывной бомбы

@@ -117,7 +117,7 @@ public class Crowd : MonoBehaviour {
                 Step++;
                 RestartPeople ();
 
-            } else if (this.transform.position.y < maxY + 0.3f) {
+            } else {
                 //Rewrite
                 Step = 0;
                 this.transform.position = StartPosition;

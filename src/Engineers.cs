@@ -22,7 +22,7 @@ public class Engineers : MonoBehaviour {
             {
                 BonusBox.GetComponent<BonusBox>().RecoveryLine(other.GetComponent<HouseWall>().NumberRange);    //то вызывается метод RecoveryLine из BonusBox.
             }
-            if (many)
+            else if (many)
             {
                 BonusBox.GetComponent<BonusBox>().RecoveryLine(other.GetComponent<HouseWall>().NumberRange);
             }

@@ -155,7 +155,10 @@ public class House : MonoBehaviour
         WallThisHouse = 1;
 
         if (Reload == true)
+        {
             NewReload();
+            BF = Total_floor;
+        }
 
         // Residue counts the floors plus the roof.
         Residue = BF + 1;
@@ -163,6 +166,7 @@ public class House : MonoBehaviour
         {
             if (a < BF)
             {
+                Houses[a].GetComponent<HouseWall>().Roof = false;
                 if (a == 0)
                 {
                     // The first floor counts twice, once for the base object and once for clone 0.
@@ -266,7 +270,7 @@ public class House : MonoBehaviour
                 TestWallThisHouse = WallThisHouse;
 
                 Houses[a].GetComponent<HouseWall>().HiddenWall = Houses[a];
-                Houses[a].GetComponent<HouseWall>().Next = Houses[a - 1];
+                Houses[a].GetComponent<HouseWall>().Next = a > 0 ? Houses[a - 1] : this.gameObject;
 
                 Houses[a].GetComponent<HouseWall>().Create = true;
 
@@ -319,8 +323,8 @@ public class House : MonoBehaviour
             }
         }
 
-        // Every later call first runs NewReload, which rerolls floors and colour before
-        // rebuilding.
+        // Every later call first runs NewReload, which rerolls floors and colour, and then builds
+        // the rerolled floors instead of BF.
         Reload = true;
     }
 }

@@ -452,8 +452,8 @@ public class LevelCreate : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Only the last saved NotMiss key in order 0 to 24 decides AllNotMiss, since each key found
-	/// overwrites the earlier result.
+	/// AllNotMiss holds only while every saved NotMiss key from 0 to 24 is 1; the first key of 0
+	/// ends the search.
 	/// </summary>
 	private void LookMiss()
 	{
@@ -468,11 +468,12 @@ public class LevelCreate : MonoBehaviour {
 				else
 				{
 					AllNotMiss = false;
+					break;
 				}
 			}
 		}
 		
-		if(PlayerPrefs.GetInt ("legendary_sniper") == 0)
+		if(AllNotMiss && PlayerPrefs.GetInt ("legendary_sniper") == 0)
 		{
 			// _MyLang indexes the five-entry title arrays, so it must stay within 0 to 4.
 			ActiveAchiv(A_LegendarySniper[PlayerPrefs.GetInt ("_MyLang")], "legendary_sniper");

@@ -110,7 +110,7 @@ public class Pause_b : MonoBehaviour {
 		if(listen){
 			if (Audioecho1 != null){Audioecho1.GetComponent<AudioSource>().Play();}
 			if (Audioecho2 != null){Audioecho2.GetComponent<AudioSource>().Play();}
-			if (Audioecho2 != null){Audioecho2.GetComponent<AudioSource>().Play();}
+			if (Audioecho2 != null && !Audioecho2.GetComponent<AudioSource>().isPlaying){Audioecho2.GetComponent<AudioSource>().Play();}
 			if (Audioecho3 != null){Audioecho3.GetComponent<AudioSource>().Play();}
 			if (Audioecho4 != null){Audioecho4.GetComponent<AudioSource>().Play();}
 			if (Audioecho5 != null){Audioecho5.GetComponent<AudioSource>().Play();}

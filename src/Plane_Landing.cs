@@ -75,17 +75,18 @@ public class Plane_Landing : MonoBehaviour {
 	// =============================================================
 
 	private void LookLevel() {
-		for (int a = 0; a < 24; a++) {
+		for (int a = 0; a < 25; a++) {
 			if (PlayerPrefs.HasKey("_Level" + a)) {
 				if (PlayerPrefs.GetInt("_Level" + a) == 3) {
 					OpenAllStars = true;
 				} else {
 					OpenAllStars = false;
+					break;
 				}
 			}
 		}
 
-		if (PlayerPrefs.GetInt("general_killer") == 0) {
+		if (OpenAllStars && PlayerPrefs.GetInt("general_killer") == 0) {
 			levelCreate.ActiveAchiv (
 				levelCreate.A_GeneralKiller [PlayerPrefs.GetInt ("_MyLang")],
 				"general_killer"
@@ -248,7 +249,7 @@ public class Plane_Landing : MonoBehaviour {
 
 			// --- MOVEMENT INIT ---
 			startTime = Time.time;
-			journeyLength = Vector3.Distance (StartPosition, EndPosition1);
+			journeyLength = Vector3.Distance (transform.position, EndPosition1);
 			StartRot = transform.localRotation;
 
 			if (PlayerPrefs.GetInt ("Sniper") == 0 && !levelCreate.Miss && !levelCreate.Boss) {

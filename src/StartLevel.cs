@@ -117,7 +117,7 @@ public class StartLevel : MonoBehaviour
             // so Update never runs.
             levelCreate.FastStart = true;
             MyShip.transform.localScale = new Vector3(-1, 1, 1);
-            MyShip.transform.localRotation = new Quaternion(0, 0, 0, 0);
+            MyShip.transform.localRotation = Quaternion.identity;
             gameObject.GetComponent<Animator>().enabled = false;
             gameObject.GetComponent<StartLevel>().enabled = false;
             if (Peoples)
@@ -189,8 +189,8 @@ public class StartLevel : MonoBehaviour
             if (!Step2 && MyTime < 95f)
             {
                 Step2 = true;
-                // Unlike Step1 this has no null check, so Bird must be assigned.
-                Bird.SetActive(true);
+                if (Bird)
+                    Bird.SetActive(true);
                 if (Pack2){FaraonFoot.GetComponent<Animator>().SetBool(Animator.StringToHash("Up"), false);}
             }
 
@@ -258,7 +258,7 @@ public class StartLevel : MonoBehaviour
 
                     if (Pack2)
                     {
-                        MyShip.transform.rotation = new Quaternion(0, 0, 0, 0);
+                        MyShip.transform.rotation = Quaternion.identity;
                         ShipMain.transform.localScale = new Vector3(1, 1, 1);
                         MyShip.transform.localScale = new Vector3(1, 1, 1);
                     }

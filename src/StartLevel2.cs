@@ -119,7 +119,7 @@ public class StartLevel2 : MonoBehaviour
 			levelCreate.FastStart = true;
 			MyShip.transform.localScale = new Vector3(1,1,1);
 			ShipMain.transform.localScale = new Vector3(1,1,1);
-			MyShip.transform.localRotation = new Quaternion(0,0,0,0);
+			MyShip.transform.localRotation = Quaternion.identity;
 			
 			gameObject.GetComponent<Animator>().enabled = false;
 			// Disabling this script stops Update, so no step of the sequence runs in the skipped
@@ -334,7 +334,7 @@ public class StartLevel2 : MonoBehaviour
 					// FastFix
 					if (Pack2)
 					{
-						MyShip.transform.rotation = new Quaternion(0,0,0,0);
+						MyShip.transform.rotation = Quaternion.identity;
 						ShipMain.transform.localScale = new Vector3(1,1,1);
 						MyShip.transform.localScale = new Vector3(1,1,1);
 					}

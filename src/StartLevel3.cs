@@ -342,8 +342,8 @@ public class StartLevel3 : MonoBehaviour
 
             if (Pack2)
             {
-                // An all-zero Quaternion is passed as written for Pack2.
-                MyShip.transform.rotation=new Quaternion(0,0,0,0);
+                // Pack2 hands over with the ship level again.
+                MyShip.transform.rotation=Quaternion.identity;
                 ShipMain.transform.localScale = new Vector3(1, 1, 1);
                 MyShip.transform.localScale = new Vector3(1, 1, 1);
                 

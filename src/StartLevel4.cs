@@ -135,8 +135,8 @@ public class StartLevel4 : MonoBehaviour {
 			levelCreate.FastStart = true;
 			MyShip.transform.localScale = new Vector3 (1, 1, 1);
 			ShipMain.transform.localScale = new Vector3 (-1, 1, 1);
-			// An all-zero quaternion is passed here, not Quaternion.identity.
-			MyShip.transform.localRotation = new Quaternion(0,0,0,0);
+			// The ship starts level, with no rotation.
+			MyShip.transform.localRotation = Quaternion.identity;
 			this.gameObject.GetComponent<Animator> ().enabled = false;
 			this.gameObject.GetComponent<StartLevel4> ().enabled = false;
 			if (Peoples) {

@@ -131,7 +131,7 @@ public class StartLevel5 : MonoBehaviour {
             levelCreate.FastStart = true;
             MyShip.transform.localScale = new Vector3(-1, 1, 1);
             ShipMain.transform.localScale = new Vector3(1, 1, 1);
-            MyShip.transform.localRotation = new Quaternion(0, 0, 0, 0);
+            MyShip.transform.localRotation = Quaternion.identity;
             
             this.gameObject.GetComponent<Animator>().enabled = false;
             this.gameObject.GetComponent<StartLevel5>().enabled = false;

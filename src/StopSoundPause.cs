@@ -14,7 +14,7 @@ public class StopSoundPause : MonoBehaviour {
 	void Update () {
 	    // The local flag makes the source resume only if this script paused it, not sounds that
 	    // ended or never started.
-	    if(Pause == false && levelCreate.Pause)
+	    if(Pause == false && levelCreate.Pause && GetComponent<AudioSource>().isPlaying)
         {
             GetComponent<AudioSource>().Pause();
             Pause = true;

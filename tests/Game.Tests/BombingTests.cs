@@ -260,6 +260,25 @@ public partial class LevelPlayTests
 	}
 
 	[Fact]
+	public void TheNuclearBoxStopsTheShakeOfHousesAndBackgroundWhenItEnds()
+	{
+		LevelCreate level = RoundWithBox(1);
+		Disappearance shadow = level.NuclerShadow.GetComponent<Disappearance>();
+		shadow.See = 0;
+		shadow.On = true;
+		shadow.Speed = 0.01f; // a shadow that fades in after the sweep has ended
+
+		BonusBox box = Open(level, 4);
+		Scene.Frames(150);
+		Assert.True(level.MainHouses.GetComponent<Animator>().enabled && level.BackGround.GetComponent<Animator>().enabled);
+		Scene.Frames(60);
+
+		Assert.False(box.gameObject.activeSelf);
+		Assert.False(level.MainHouses.GetComponent<Animator>().enabled);
+		Assert.False(level.BackGround.GetComponent<Animator>().enabled);
+	}
+
+	[Fact]
 	public void NapalmBurnsTheTopFloorOffEveryHouseRowByRow()
 	{
 		LevelCreate level = RoundWithBox(2);

@@ -197,6 +197,40 @@ public class LevelStartTests
 		Assert.Same(GameObject.Find("Music"), level.MusicObject);
 	}
 
+	[Fact]
+	public void ARebuildRaisesTheRerolledFloorsAndAHouseOfNoFloorsIsItsRoof()
+	{
+		Host.Reset();
+		PlayerPrefs.SetInt("_MaxHouse", 6);
+		PlayerPrefs.SetInt("_MaxWall", 6);
+		LevelCreate level = Level();
+		GameObject lone = Child(level.MainHouses, "Lone", typeof(SpriteRenderer), typeof(HouseWall), typeof(House));
+		House bare = lone.GetComponent<House>();
+		bare.Houses = Many("LoneWall", 9, typeof(SpriteRenderer), typeof(HouseWall));
+		Host.Frame();
+
+		level.TotalWall = level.Number_of_wall = 0;
+		level.ActivHouses(12); // as the replay bonus rebuilds the round
+		int walls = 0;
+		foreach (House house in level.Houses.Where(h => h.activeSelf).Select(h => h.GetComponent<House>()))
+		{
+			walls += house.Total_floor;
+			for (int a = 0; a < 9; a++)
+			{
+				Assert.Equal(a <= house.Total_floor, house.Houses[a].activeSelf);
+				Assert.Equal(a == house.Total_floor, house.Houses[a].activeSelf && house.Houses[a].GetComponent<HouseWall>().Roof);
+			}
+		}
+		Assert.Equal(walls, level.TotalWall);
+		Assert.Equal(walls, level.Number_of_wall);
+
+		bare.BuildFloors(0);
+		Assert.True(bare.Houses[0].GetComponent<HouseWall>().Roof);
+		Assert.Same(lone, bare.Houses[0].GetComponent<HouseWall>().Next);
+		Assert.Same(bare.Houses[0], level.NowRoofs[0]);
+		Assert.False(bare.Houses[1].activeSelf);
+	}
+
 	[Theory]
 	[InlineData(1, 0.2, 0.47)]
 	[InlineData(4, 0.7, 0.95)]
@@ -394,6 +428,7 @@ public class LevelStartTests
 		Assert.Equal(fast, lastBomb.activeSelf);
 		Assert.Equal(fast && kind != typeof(StartLevel), ptc.FastStart);
 		Assert.True(level.Pause);
+		Assert.Equal(Quaternion.identity, level.MyAir.transform.localRotation);
 		if (!fast) return;
 		ClickPlay(ptc);
 		AudioSource engine = level.AudioEcho[3].GetComponent<AudioSource>();

@@ -364,6 +364,20 @@ public class RoundEndTests
 		Assert.Equal(savedTotal, PlayerPrefs.GetInt("_MyScore"));
 	}
 
+	[Theory]
+	[InlineData(-1, 1)]
+	[InlineData(5, 0)]
+	public void ThreeStarsOnTheLastRoundGrantGeneralKillerOnlyIfEveryRoundHasThree(int fewer, int granted)
+	{
+		Landing(1, 24);
+		for (int r = 0; r < 24; r++) PlayerPrefs.SetInt("_Level" + r, r == fewer ? 2 : 3);
+		LastHouseDown(400, 1, 3);
+		Scene.Frames(3);
+
+		Assert.Equal(granted == 1, ship.GetComponent<Plane_Landing>().OpenAllStars);
+		Assert.Equal(granted, PlayerPrefs.GetInt("general_killer"));
+	}
+
 	[Fact]
 	public void OnTheReverseCourseTheHeightBonusIsAddedOnce()
 	{
@@ -549,6 +563,7 @@ public class RoundEndTests
 		Pause_b pause = PauseScene();
 		GameObject tree = Obj("Tree", typeof(Animator), typeof(StopAnimatorPause));
 		GameObject fire = Obj("Fire", typeof(AudioSource), typeof(StopSoundPause));
+		GameObject still = Obj("Still", typeof(AudioSource), typeof(StopSoundPause));
 		GameObject smoke = Obj("Smoke", typeof(ParticleSystem), typeof(StopParticlePause));
 		GameObject flag = Obj("Flag", typeof(Animator), typeof(AnimatorStop));
 		Obj("Bird", typeof(Animator), typeof(StartAnimation)).GetComponent<StartAnimation>().Speed = 0.5f;
@@ -564,7 +579,7 @@ public class RoundEndTests
 		Assert.False(flag.GetComponent<Animator>().enabled);
 		Assert.Equal(0.5f, GameObject.Find("Bird").GetComponent<Animator>().speed);
 		level.GoLevelMusic();
-		Src(fire).clip = music.musicLevel;
+		Src(fire).clip = Src(still).clip = music.musicLevel;
 		Src(fire).Play();
 		smoke.GetComponent<ParticleSystem>().Play();
 
@@ -590,6 +605,7 @@ public class RoundEndTests
 		Assert.Equal("", Scene.TextOf(pause.TextPauseEng));
 		Assert.False(pause._exit.activeSelf);
 		Assert.True(music.GetComponent<AudioSource>().isPlaying && Src(fire).isPlaying);
+		Assert.False(Src(still).isPlaying); // a silent source stays silent
 		Assert.True(smoke.GetComponent<ParticleSystem>().isPlaying);
 		Assert.True(tree.GetComponent<Animator>().enabled && pause.AnimationObject[0].GetComponent<Animator>().enabled);
 		Assert.True(ship.GetComponent<Animator>().enabled && air.GetComponent<Animator>().enabled);
