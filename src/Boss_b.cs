@@ -82,7 +82,7 @@ public class Boss_b : MonoBehaviour
 			gameObject.GetComponent <BoxCollider2D>().enabled = true;
 			gameObject.GetComponent <SpriteRenderer> ().sprite = BossSprite [2];
 		}
-		else if (game_DB.NowOpenRound == BossRound)
+		else if (game_DB.NowOpenRound == BossRound && (PlayerPrefs.GetInt ("_L" + (nameLevel)) < 1 || game_DB.dataLevels[lastLevel] < 1))
 		{
 			gameObject.GetComponent <BoxCollider2D>().enabled = true;
 			gameObject.GetComponent <SpriteRenderer> ().sprite = BossSprite [0];

@@ -42,6 +42,7 @@ public class CheetError : MonoBehaviour
                 TextObj[0].GetComponent<TextMesh>().color = new Color(TextObj[0].GetComponent<TextMesh>().color.r, TextObj[0].GetComponent<TextMesh>().color.g, TextObj[0].GetComponent<TextMesh>().color.b, 0);
                 TextObj[1].GetComponent<TextMesh>().color = new Color(TextObj[1].GetComponent<TextMesh>().color.r, TextObj[1].GetComponent<TextMesh>().color.g, TextObj[1].GetComponent<TextMesh>().color.b, 0);
                 Go = false;
+                Alfa = 0;
                 gameObject.SetActive(false);
             }
         }

@@ -87,9 +87,9 @@ public class Game_DB : MonoBehaviour
         {
             Debug.Log("Clear Memory");
             ClearMemory = true;
-            // Sets the language to 1 before Update reads it back as the preserved language, so a
-            // version change always leaves language 1.
-            PlayerPrefs.SetInt("_MyLang", 1);
+            // Keeps the saved language for Update to read back and preserve; with none saved, the
+            // preserved language is 1.
+            PlayerPrefs.SetInt("_MyLang", PlayerPrefs.GetInt("_MyLang", 1));
         }
         //начальная инициализация
         PlayerPrefs.SetInt("_BuildNum", BuildNum);

@@ -188,11 +188,13 @@ public class Jump_b : MonoBehaviour {
 		if (NotSound) {
 			BigSu.GetComponent<AudioSource>().volume = 0;
 			AudioObj.GetComponent<AudioSource>().volume = 0;
+			musicGame.GetComponent<MusicGame> ().MainShip_Audio.GetComponent<AudioSource>().volume = 0;
 			AudioSea.GetComponent<AudioSource>().volume = 0;
 		}
 		if (YesSound) {
 			BigSu.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("_SoundVolume");
 			AudioObj.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("_SoundVolume");
+			musicGame.GetComponent<MusicGame> ().MainShip_Audio.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("_SoundVolume");
 			AudioSea.SetActive(true);
 			AudioSea.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("_SoundVolume");
 		}

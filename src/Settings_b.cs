@@ -396,8 +396,8 @@ public class Settings_b : MonoBehaviour {
             } else if (PlayerPrefs.GetFloat("_MusicVolume") == Volume[8]) {
                 MusicPosition = 8;
                 Arrow.transform.localRotation = MusicQuaternion[8];
-                Arrow_b.GetComponent<SpriteRenderer>().enabled = false;
-                Arrow.GetComponent<SpriteRenderer>().enabled = true;
+                Arrow_b.GetComponent<SpriteRenderer>().enabled = true;
+                Arrow.GetComponent<SpriteRenderer>().enabled = false;
             }
         }
 
@@ -492,8 +492,8 @@ public class Settings_b : MonoBehaviour {
 
                 SoundPosition = 8;
                 Arrow.transform.localRotation = SoundQuaternion[8];
-                Arrow.GetComponent<SpriteRenderer>().enabled = true;
-                Arrow_b.GetComponent<SpriteRenderer>().enabled = false;
+                Arrow.GetComponent<SpriteRenderer>().enabled = false;
+                Arrow_b.GetComponent<SpriteRenderer>().enabled = true;
             }
         }
     }

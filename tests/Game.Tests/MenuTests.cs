@@ -181,11 +181,10 @@ public partial class MenuTests
 		Assert.Equal("", score.text);
 	}
 
-	// A new build number wipes the save; the volumes survive, and the language is the 1 that a new
-	// build sets (as the boot does).
+	// A new build number wipes the save; the volumes and the language survive.
 	[Theory]
 	[InlineData(19, 3, 2)]
-	[InlineData(18, 1, 0)]
+	[InlineData(18, 3, 0)]
 	public void ANewBuildWipesTheProgressButKeepsTheSettings(int build, int lang, int progress)
 	{
 		Base(3);
@@ -316,20 +315,23 @@ public partial class MenuTests
 		Assert.Equal(3, Host.LoadedLevel);
 	}
 
-	// Sprites: 0 locked, 1 open, 2 beaten, 3 far; the boss of round 5, area 1.
+	// Sprites: 0 locked, 1 open, 2 beaten, 3 far; the boss of round 5, area 1, after round 4 (stars).
 	[Theory]
 	[InlineData(0, 1, 0, 2, true)]
 	[InlineData(5, 0, 1, 0, false)]
 	[InlineData(4, 0, 0, 3, false)]
 	[InlineData(4, 0, 1, 0, false)]
-	public void BossIconsShowTheProgressAndOnlyOpenOnesLoad(int nowOpen, int beaten, int area, int sprite, bool loads)
+	[InlineData(5, 0, 1, 1, true, 2)]
+	public void BossIconsShowTheProgressAndOnlyOpenOnesLoad(int nowOpen, int beaten, int area, int sprite, bool loads, int stars = 0)
 	{
 		Base(1);
 		PlayerPrefs.SetInt("_NowOpenRound", nowOpen);
 		PlayerPrefs.SetInt("BossYes1", beaten);
 		PlayerPrefs.SetInt("_L1", area);
+		PlayerPrefs.SetInt("_Level4", stars);
 		Db();
 		Boss_b boss = Boss(1, 5);
+		boss.lastLevel = 4;
 		Host.Frame();
 		Assert.Same(boss.BossSprite[sprite], SpriteOf(boss));
 
