@@ -27,7 +27,7 @@ public class Big_SU : MonoBehaviour
         else
         {
             RandomObj = tails;
-            LastObj = heads;
+            LastObj = tails;
         }
     }
     private void RandObj(int rand)
@@ -64,6 +64,9 @@ public class Big_SU : MonoBehaviour
             RandomObj = TempObj;
             AllObject[TempObj] = 4;
         }
+        // The previous round's last object is blocked only for the new round's first pick.
+        if (StepRand == 0 && RandomObj != LastObj)
+            AllObject[LastObj] = LastObj;
         // After three picks the next call starts a new round.
         StepRand++;
         LastObj = RandomObj;

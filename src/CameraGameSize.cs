@@ -10,13 +10,14 @@ public class CameraGameSize : MonoBehaviour {
 
     public float distanceX, distanceY;
     /// <summary>
-    /// These initializers read Screen during construction; Start reads Screen directly rather than
-    /// these fields.
+    /// Start records the screen size here; it reads Screen directly rather than these fields.
     /// </summary>
-    public float MyWidth = Screen.width;
-    public float MyHeight = Screen.height;
+    public float MyWidth;
+    public float MyHeight;
 
     void Start() {
+        MyWidth = Screen.width;
+        MyHeight = Screen.height;
         // Выключаем вертикальную развёртку экрана, чтобы FPS был фиксированный 
         QualitySettings.vSyncCount = 0;
         // Устанавливаем FPS 300 (макс.) и игра будет работать на лучшей скорости, которую может потянуть устройство при этом ставя макс. возможный FPS для экрана устройства

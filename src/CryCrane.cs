@@ -11,11 +11,11 @@ public class CryCrane : MonoBehaviour {
 
     void Update()
     {
-        // Plays whenever x is within 0.5 units of CryPoint, so the clip restarts every frame spent
-        // in that window.
+        // Plays when x is within 0.5 units of CryPoint and the cry is not already playing, so the
+        // clip plays once per pass through that window.
         if (this.transform.position.x > CryPoint - 0.5f)
         {
-            if (this.transform.position.x < CryPoint + 0.5f)
+            if (this.transform.position.x < CryPoint + 0.5f && !CryBird.GetComponent<AudioSource>().isPlaying)
             {
                 CryBird.GetComponent<AudioSource>().enabled = true;
                 CryBird.GetComponent<AudioSource>().clip = BirdSound;

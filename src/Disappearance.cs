@@ -52,9 +52,8 @@ public class Disappearance : MonoBehaviour {
                         // used when it is reactivated.
                         this.gameObject.SetActive(false);
 
-                        // TimeCount is not reset, so a later fade starts with MyTime well above it
-                        // and steps again only after MyTime counts down past it.
                         MyTime = 100;
+                        TimeCount = 100;
                         SpriteColor.a = 0f;
                         _sprite.color = SpriteColor;
                         See = 0;
@@ -83,6 +82,7 @@ public class Disappearance : MonoBehaviour {
                         Off = true;
 
                         MyTime = 100;
+                        TimeCount = 100;
                         SpriteColor.a = 1f;
                         _sprite.color = SpriteColor;
                         See = 1;

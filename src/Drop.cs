@@ -106,7 +106,7 @@ public class Drop : MonoBehaviour
             {
                 // Random.Range(1, 2) with ints always returns 1, so fading starts 1 unit below the
                 // start.
-                if (transform.position.y < StartPos.y - Random.Range(1, 2))
+                if (transform.localPosition.y < StartPos.y - Random.Range(1, 2))
                 {
                     Vanish = true;
                 }
@@ -120,6 +120,12 @@ public class Drop : MonoBehaviour
                 float snapY = Random.Range(0.3f, 0.5f);
                 transform.localScale = new Vector3(snapY, snapY, 1);
                 Vanish = false;
+                MyTime = 100f;
+                TimeCount = 100f;
+                See = 1f;
+                Color drop = _sprite.color;
+                drop.a = 1f;
+                _sprite.color = drop;
                 if (gameObject.GetComponent<SpriteRenderer>().enabled == false)
                 {
                     gameObject.GetComponent<SpriteRenderer>().enabled = true;

@@ -49,8 +49,8 @@ public class Inei : MonoBehaviour
 					See += Speed ;
 					newColor.a = See;
 					_sprite.color = newColor;
-					// Once opaque, alpha is clamped to 1 and state reset so the fade can run
-					// again.
+					// Once opaque, alpha is clamped to 1 and the fade state reset to transparent so
+					// the fade can run again.
 					if (See >= 1)
 					{
 						levelCreate.MainHouses.GetComponent<StopAnimatorPause>().enabled = false;
@@ -61,9 +61,10 @@ public class Inei : MonoBehaviour
 							Next.SetActive(true);
 						}
 						MyTime = 100;
+						TimeCount = 100;
 						newColor.a = 1;
 						_sprite.color = newColor;
-						See = 1;
+						See = 0;
 						On = false;
 					}
 				}

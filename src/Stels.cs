@@ -47,8 +47,7 @@ public class Stels : MonoBehaviour {
 						_color.a = See;
 						_sprite.color = _color;
 						// When alpha goes below zero, the object deactivates and resets MyTime,
-						// See and Off. TimeCount is not reset, so a second fade starts from
-						// wherever TimeCount was left.
+						// TimeCount, See and Off.
 						if (See < 0) {
 						// The background animators are released only if MainHouses is assigned,
 						// and BackGround is assumed to be set whenever MainHouses is.
@@ -58,6 +57,7 @@ public class Stels : MonoBehaviour {
 						}
 							this.gameObject.SetActive (false);
 							MyTime = 100f;
+							TimeCount = 100f;
 							_color.a = 0;
 							_sprite.color = _color;
 							See = 0;

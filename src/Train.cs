@@ -16,9 +16,9 @@ public class Train : MonoBehaviour {
 	/// <param name="randomWagon">Random wagon.</param>
 	void ChangeWagon(int randomWagon){
 		// The first randomWagon wagons are shown with random sprites and the rest are hidden. Only
-		// the last visible wagon gets its TrainVolume turned on, and earlier ones are never turned
-		// off.
+		// the last visible wagon gets its TrainVolume turned on; every other one is turned off.
 		for (int i = 0; i < totalWagon; i++) {
+			Wagons [i].GetComponent<TrainVolume> ().enabled = false;
 			if (i < randomWagon) {
 				Wagons [i].GetComponent<SpriteRenderer> ().enabled = true;
 				Wagons [i].GetComponent<SpriteRenderer> ().sprite = spritesWagons [Random.Range (0, totalSprites)];

@@ -259,6 +259,26 @@ public partial class LevelPlayTests
 		Assert.False(level.NowBonus);
 	}
 
+	// The nuclear shadow fades in and out each time it is shown, at the same pace every time.
+	[Fact]
+	public void TheNuclearShadowFadesInAndOutAtTheSamePaceEachTimeItIsShown()
+	{
+		LevelCreate level = Round(1);
+		Host.Frame();
+		Disappearance shadow = level.NuclerShadow.GetComponent<Disappearance>();
+		shadow.See = 0;
+		int[] frames = new int[2];
+		for (int shown = 0; shown < 2; shown++)
+		{
+			level.NuclerShadow.SetActive(true); // as the nuclear bonus does
+			shadow.On = true; // as its clip does
+			for (; level.NuclerShadow.activeSelf && frames[shown] < 500; frames[shown]++) Host.Frame();
+		}
+
+		Assert.InRange(frames[0], 50, 100);
+		Assert.Equal(frames[0], frames[1]);
+	}
+
 	[Fact]
 	public void NapalmBurnsTheTopFloorOffEveryHouseRowByRow()
 	{

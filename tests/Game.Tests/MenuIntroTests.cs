@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -143,6 +144,29 @@ public partial class MenuTests
 		Assert.All(main.GetComponent<FirstPlain>().MyObject, o => Assert.True(o.activeSelf));
 		Assert.True(main.TheGameHasBegun);
 		Assert.False(main.GetComponent<FirstPlain>().enabled);
+	}
+
+	// After a round ending on object 1, the carrier's next three trips show each object once,
+	// opening with another.
+	[Fact]
+	public void TheCarriersNextRoundShowsEachObjectOnceNotOpeningWithTheLastOne()
+	{
+		Base(1);
+		Main main = Loop(Button("Play"));
+		main.Go = false;
+		Big_SU carrier = main.Ship.GetComponent<Main_ship_SU>().Big_SU.GetComponent<Big_SU>();
+		carrier.StepRand = 3; carrier.LastObj = 1; // as three trips ending on object 1 leave it
+		int[] shown = new int[3];
+		for (int i = 0; i < 3; i++)
+		{
+			carrier.gameObject.SetActive(true); // as the ship lands on it
+			carrier.transform.position = new Vector3(0, 3); // climbed past Step1
+			Host.Frame();
+			shown[i] = carrier.RandomObj;
+		}
+
+		Assert.NotEqual(1, shown[0]);
+		Assert.Equal(new[] { 0, 1, 2 }, shown.OrderBy(o => o));
 	}
 
 	// The ship's sounds play while the Play button is live or the demo notice is up.

@@ -715,6 +715,31 @@ public class RoundEndTests
 		Assert.Equal(pack != 4, level.MainHouses.GetComponent<StopAnimatorPause>().enabled);
 	}
 
+	// The stealth plane, shown again after its fade, fades out again at the same pace.
+	[Fact]
+	public void TheStealthPlaneShownAgainFadesOutAgainAtTheSamePace()
+	{
+		Round(4);
+		level.BackGround = Obj("BackGround", typeof(Animator), typeof(StopAnimatorPause));
+		level.MainHouses.AddComponent<Animator>();
+		level.MainHouses.AddComponent<StopAnimatorPause>();
+		GameObject plane = Obj("Stealth", typeof(SpriteRenderer), typeof(AudioSource), typeof(SoundAiroControll), typeof(Stels));
+		plane.GetComponent<SoundAiroControll>().AirSound = plane;
+		Stels stels = plane.GetComponent<Stels>();
+		stels._sprite = plane.GetComponent<SpriteRenderer>();
+		int[] frames = new int[2];
+		for (int fade = 0; fade < 2; fade++)
+		{
+			plane.SetActive(true);
+			stels.See = 1; stels._sprite.color = new Color(1, 1, 1, 1); // shown again
+			stels.Off = true;
+			for (; plane.activeSelf && frames[fade] < 200; frames[fade]++) Host.Frame(0.1f);
+		}
+
+		Assert.InRange(frames[0], 35, 45);
+		Assert.Equal(frames[0], frames[1]);
+	}
+
 	[Fact]
 	public void InSpaceTheUfoTakesThePlanesPlaceAndFliesAway()
 	{

@@ -189,6 +189,26 @@ public class SceneryTests
 	}
 
 	[Fact]
+	public void ADropInARaisedGroupStartsFadingOneUnitBelowItsOwnStart()
+	{
+		Host.Reset();
+		Level(1, 1);
+		GameObject drops = Scene.Make("Drops");
+		drops.transform.position = new Vector3(0, 5, 0);
+		Drop drop = Make<Drop>("Drop", typeof(SpriteRenderer));
+		drop.transform.parent = drops.transform;
+		drop.transform.localPosition = new Vector3(0, 0, 0);
+		drop.sDrops = Sprites("drop", 1);
+		drop.totalDrops = 1;
+		drop.speed = 2;
+
+		for (int i = 0; i < 60 && !drop.Vanish; i++) Host.Frame();
+
+		Assert.True(drop.Vanish);
+		Assert.InRange(drop.transform.localPosition.y, -1.2f, -1f);
+	}
+
+	[Fact]
 	public void SubmarineWhaleAndFountainRunTheirCyclesAndResetForTheirNextRun()
 	{
 		Host.Reset();
