@@ -101,11 +101,12 @@ public class Plane_Landing : MonoBehaviour {
 					AllNotMiss = true;
 				} else {
 					AllNotMiss = false;
+					break;
 				}
 			}
 		}
 
-		if (PlayerPrefs.GetInt("legendary_sniper") == 0) {
+		if (AllNotMiss && PlayerPrefs.GetInt("legendary_sniper") == 0) {
 			levelCreate.ActiveAchiv (
 				levelCreate.A_LegendarySniper [PlayerPrefs.GetInt ("_MyLang")],
 				"legendary_sniper"
