@@ -43,8 +43,8 @@ public class Drop : MonoBehaviour
         // Random.Range with ints excludes the upper bound, so each offset is only -1 or 0, never
         // +1.
         this.transform.localPosition = new Vector3(StartPos.x + Random.Range(-1, 1), StartPos.y + Random.Range(-1, 1), StartPos.z);
-        float snapY = Random.Range(MinScaleDrop, MaxScaleDrop);
-        transform.localScale = new Vector3(snapY, snapY, 1);
+        float scale = Random.Range(MinScaleDrop, MaxScaleDrop);
+        transform.localScale = new Vector3(scale, scale, 1);
         // totalDrops must not be larger than sDrops.Length; the int Range never returns totalDrops
         // itself.
         gameObject.GetComponent<SpriteRenderer>().sprite = sDrops[Random.Range(0, totalDrops)];
@@ -82,8 +82,8 @@ public class Drop : MonoBehaviour
                         TimeCount = 100f;
                         speedPos = Random.Range(1f, 1.5f);
                         this.transform.localPosition = new Vector3(StartPos.x + Random.Range(-1, 1), -1f, StartPos.z);
-                        float snap = Random.Range(MinScaleDrop, MaxScaleDrop);
-                        transform.localScale = new Vector3(snap, snap, 1);
+                        float scale = Random.Range(MinScaleDrop, MaxScaleDrop);
+                        transform.localScale = new Vector3(scale, scale, 1);
                         if (gameObject.GetComponent<SpriteRenderer>().enabled == false)
                         {
                             gameObject.GetComponent<SpriteRenderer>().enabled = true;
@@ -117,8 +117,8 @@ public class Drop : MonoBehaviour
             {
                 speedPos = Random.Range(1f, 1.5f);
                 this.transform.localPosition = new Vector3(StartPos.x + Random.Range(-1, 1), -1f, StartPos.z);
-                float snapY = Random.Range(0.3f, 0.5f);
-                transform.localScale = new Vector3(snapY, snapY, 1);
+                float scale = Random.Range(0.3f, 0.5f);
+                transform.localScale = new Vector3(scale, scale, 1);
                 Vanish = false;
                 MyTime = 100f;
                 TimeCount = 100f;
