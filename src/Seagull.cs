@@ -31,10 +31,10 @@ public class Seagull : MonoBehaviour {
 	public float Proc;    // Percentage (0..1) used for stereo pan
 
 	// Simple clamp from -0.8 to 0.8
-	private float StereoPan(float vol) {
-		if (vol < -0.8f) return -0.8f;
-		if (vol > 0.8f)  return 0.8f;
-		return vol;
+	private float StereoPan(float pan) {
+		if (pan < -0.8f) return -0.8f;
+		if (pan > 0.8f)  return 0.8f;
+		return pan;
 	}
 
 	// =============================================================

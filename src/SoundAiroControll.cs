@@ -29,15 +29,15 @@ public class SoundAiroControll : MonoBehaviour
     /// <summary>
     /// Clamps the pan to ±0.8, the same limit the explosion sounds use.
     /// </summary>
-    float StereoPan(float vol)
+    float StereoPan(float pan)
     {
-        Test = vol;
-        if (vol < -0.8f)
+        Test = pan;
+        if (pan < -0.8f)
         { return -0.8f; }
-        else if (vol > 0.8f)
+        else if (pan > 0.8f)
         { return 0.8f; }
 
-        else return vol;
+        else return pan;
     }
     // Update is called once per frame
     void Update()
