@@ -155,7 +155,7 @@ public class Cloud : MonoBehaviour {
         {
             if (!levelCreate.Pause)
             {
-                // Wrap points sit outside the Min/Max band on purpose, so a reset cloud is not
+                // Wrap points sit inside the Min/Max band on purpose, so a reset cloud is not
                 // wrapped again on the next frame.
                 if (this.transform.position.x > MaxPosition)
                 {

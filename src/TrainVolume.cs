@@ -34,8 +34,8 @@ public class TrainVolume : MonoBehaviour {
 
 		}
 		if (this.gameObject.transform.position.x < (MarkPosition.transform.position.x -distanceFromMark)) {
-			// The checks happen before the step, so the volume can overshoot by one step, either
-			// just above StartVolume or just below 0.
+			// The checks happen before the step, so the volume can rise one step above StartVolume;
+			// AudioSource keeps it from going below 0.
 			if (AudioTrain.GetComponent<AudioSource> ().volume >= 0) {
 				AudioTrain.GetComponent<AudioSource> ().volume -= diffVolume/3;
 			}

@@ -66,7 +66,7 @@ public class Windvane : MonoBehaviour {
 			}
 			else if(levelCreate.Weather == 2 && levelCreate.WindDirection == 1)
 			{
-				// Other wind directions with weather 2 enable nothing.
+				// Wind direction 1 rains on the left; other wind directions with weather 2 enable nothing.
 				if (RainL)
 				{
 					RainL.SetActive(true);
