@@ -149,7 +149,7 @@ public class Ship : MonoBehaviour
             // Boss levels skip the upper-floor clearing.
             if (!levelCreate.Boss)
             {
-                //Прибавляем бомбу если можно
+                //Разрушаем этажи выше стены
                 UpBomb(other.gameObject, other.gameObject.GetComponent<HouseWall>().MyFloor);
             }
             //Для level, boss = true используем другую эстетику взрыва
@@ -487,14 +487,13 @@ public class Ship : MonoBehaviour
         // Glass is optional on a level, hence the null check.
         if (levelCreate.Glass != null)
         { levelCreate.Glass.GetComponent<SpriteRenderer>().enabled = true; }
-        GameObject Obj = null;
         if (!BonusLevel)
         {
-            Obj = Instantiate(levelCreate.BoomShip, transform.position, transform.rotation) as GameObject;
+            Instantiate(levelCreate.BoomShip, transform.position, transform.rotation);
         }
         else
         {
-            Obj = Instantiate(levelCreate.BonusLevelBoomShip, transform.position, transform.rotation) as GameObject;
+            Instantiate(levelCreate.BonusLevelBoomShip, transform.position, transform.rotation);
         }
         levelCreate.TheEnd = true;
         MyShip.SetActive(false);
