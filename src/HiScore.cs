@@ -70,14 +70,14 @@ public class HiScore : MonoBehaviour {
 
         // The "_MyLang" preference picks index 0 to 4: Russian, English, German, Chinese, Spanish.
         // Any other value is outside the arrays.
-        NameHiScoreThisLevel[0].GetComponent<TextMesh>().text = LangHiScoreThisLevel[(int)PlayerPrefs.GetInt("_MyLang")];
-        NameHiScoreThisLevel[1].GetComponent<TextMesh>().text = LangHiScoreThisLevel[(int)PlayerPrefs.GetInt("_MyLang")];
-        NameNowScore[0].GetComponent<TextMesh>().text = LangNowScore[(int)PlayerPrefs.GetInt("_MyLang")];
-        NameNowScore[1].GetComponent<TextMesh>().text = LangNowScore[(int)PlayerPrefs.GetInt("_MyLang")];
-        NameAllScore[0].GetComponent<TextMesh>().text = LangAllScore[(int)PlayerPrefs.GetInt("_MyLang")];
-        NameAllScore[1].GetComponent<TextMesh>().text = LangAllScore[(int)PlayerPrefs.GetInt("_MyLang")];
-        NameBonusForHight[0].GetComponent<TextMesh>().text = LangBonusForHight[(int)PlayerPrefs.GetInt("_MyLang")];
-        NameBonusForHight[1].GetComponent<TextMesh>().text = LangBonusForHight[(int)PlayerPrefs.GetInt("_MyLang")];
+        NameHiScoreThisLevel[0].GetComponent<TextMesh>().text = LangHiScoreThisLevel[PlayerPrefs.GetInt("_MyLang")];
+        NameHiScoreThisLevel[1].GetComponent<TextMesh>().text = LangHiScoreThisLevel[PlayerPrefs.GetInt("_MyLang")];
+        NameNowScore[0].GetComponent<TextMesh>().text = LangNowScore[PlayerPrefs.GetInt("_MyLang")];
+        NameNowScore[1].GetComponent<TextMesh>().text = LangNowScore[PlayerPrefs.GetInt("_MyLang")];
+        NameAllScore[0].GetComponent<TextMesh>().text = LangAllScore[PlayerPrefs.GetInt("_MyLang")];
+        NameAllScore[1].GetComponent<TextMesh>().text = LangAllScore[PlayerPrefs.GetInt("_MyLang")];
+        NameBonusForHight[0].GetComponent<TextMesh>().text = LangBonusForHight[PlayerPrefs.GetInt("_MyLang")];
+        NameBonusForHight[1].GetComponent<TextMesh>().text = LangBonusForHight[PlayerPrefs.GetInt("_MyLang")];
 
         HiScoreThisLevel[0].GetComponent<TextMesh>().text = "" + hiScoreThisLevel;
         HiScoreThisLevel[1].GetComponent<TextMesh>().text = "" + hiScoreThisLevel;
