@@ -88,8 +88,7 @@ public class Pause_b : MonoBehaviour {
 	/// were never playing too.
 	/// </summary>
 	void OffListener(bool listen){
-		var ok = listen == false;
-		if(ok){
+		if(listen == false){
 			if (Audioecho1 != null){Audioecho1.GetComponent<AudioSource>().Pause();}
 			if (Audioecho2 != null){Audioecho2.GetComponent<AudioSource>().Pause();}
 			if (Audioecho2 != null){Audioecho2.GetComponent<AudioSource>().Pause();}
