@@ -47,7 +47,7 @@ public class StopMusic : MonoBehaviour
             if (MyTime < 98f && gameObject.GetComponent<MusicGame>().MegaBoom_Audio.GetComponent<AudioSource>().clip != null)
                 gameObject.GetComponent<MusicGame>().MegaBoom_Audio.GetComponent<AudioSource>().clip = null;
 
-            // Four seconds in, at the end of the level, shows game over (packs below 5) and
+            // Six seconds in, at the end of the level, shows game over (packs below 5) and
             // switches to the game-over music at half the stored music volume.
             if (MyTime < 94f && levelCreate.TheEnd)
             {
