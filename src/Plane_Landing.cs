@@ -116,12 +116,12 @@ public class Plane_Landing : MonoBehaviour {
 
 	/// <summary>
 	/// Adds 1 to pack counter _L&lt;packLevel&gt; only when the round had fewer than 3 stars before
-	/// this landing. Repeat three-star runs therefore never count twice. nownuw is the round's
+	/// this landing. Repeat three-star runs therefore never count twice. numberInPack is the round's
 	/// position inside its pack and is only logged.
 	/// </summary>
 	private void SaveLevel(int nowlevel, int subtract, int packLevel) {
-		int nownuw = nowlevel - subtract;
-		Debug.Log ("Now" + nownuw);
+		int numberInPack = nowlevel - subtract;
+		Debug.Log ("Now" + numberInPack);
 		Debug.Log ("IHaveStars " + IHaveStars);
 
 		if (IHaveStars < 3) {
