@@ -72,9 +72,9 @@ public class Crowd : MonoBehaviour {
     /// </summary>
     void ShadovP () {
         for (int i = 0; i < totalPeoples; i++) {
-            GameObject mySteps;
-            mySteps = Instantiate (gamePrefabs.Shadov, Peoples [i].transform.position, Peoples [i].transform.rotation) as GameObject;
-            mySteps.transform.parent = Peoples [i].transform;
+            GameObject myShadow;
+            myShadow = Instantiate (gamePrefabs.Shadov, Peoples [i].transform.position, Peoples [i].transform.rotation) as GameObject;
+            myShadow.transform.parent = Peoples [i].transform;
         }
     }
 
