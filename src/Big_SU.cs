@@ -32,8 +32,8 @@ public class Big_SU : MonoBehaviour
     }
     private void RandObj(int rand)
     {
-        bool TempBool = false;
-        int TempObj = 0;
+        bool RollUnused = false;
+        int UnusedObj = 0;
         if (StepRand == 3)
         {
             AllObject[0] = 0;
@@ -51,18 +51,18 @@ public class Big_SU : MonoBehaviour
             {
                 RandomObj = rand;                                 //то задействуем его
                 AllObject[i] = 4; // Записываем в массив что он задействован
-                TempBool = true;
+                RollUnused = true;
             }
             else
                 if (AllObject[i] != 4)
-                TempObj = AllObject[i]; // запоминаем того, кто не выпал
+                UnusedObj = AllObject[i]; // запоминаем того, кто не выпал
         }
         // The rolled value was already used, so the last unused value seen in the loop is taken
         // instead.
-        if (TempBool == false)
+        if (RollUnused == false)
         {
-            RandomObj = TempObj;
-            AllObject[TempObj] = 4;
+            RandomObj = UnusedObj;
+            AllObject[UnusedObj] = 4;
         }
         // The previous round's last object is blocked only for the new round's first pick.
         if (StepRand == 0 && RandomObj != LastObj)
