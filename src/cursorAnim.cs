@@ -5,7 +5,7 @@ public class cursorAnim : MonoBehaviour
 	public Vector2 mousePos;
 	public int XXX, YYY;
 	public Texture2D[] Cursors;
-	private int Temp;
+	private int Frame;
 	public Vector2 StartCursor;
 	public float SpeedCursor = 0.1f;
 	private float Timer = 0.04f;
@@ -20,15 +20,15 @@ public class cursorAnim : MonoBehaviour
 		Timer -= Time.deltaTime;
 		// Wraps before indexing, so the frame counter never goes past the array even after Cursors
 		// shrinks.
-		if (Temp >= Cursors.Length)
+		if (Frame >= Cursors.Length)
 		{
-			Temp = 0;
+			Frame = 0;
 		}
 		if (Timer <= 0)
 		{
 			// Hotspot is always the top-left corner; StartCursor is not used.
-			Cursor.SetCursor(Cursors[Temp], Vector2.zero, CursorMode.ForceSoftware);
-			Temp++;
+			Cursor.SetCursor(Cursors[Frame], Vector2.zero, CursorMode.ForceSoftware);
+			Frame++;
 			Timer = SpeedCursor;
 		}
 	}
