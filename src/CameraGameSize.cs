@@ -25,10 +25,10 @@ public class CameraGameSize : MonoBehaviour {
 
         #region CalcDem
         // Видимая область поля. Зависит от отношения высоты к ширине.
-        float calc_width = Screen.height * 1f / Screen.width;
+        float height_to_width = Screen.height * 1f / Screen.width;
 
         // Высчитываем сколько юнитов экран в высоту, питоговое число  = половина экрана
-        float calc_len = 1920 * calc_width / 200;
+        float calc_len = 1920 * height_to_width / 200;
 
         // Зумируем камеру устанавливая размер её экрана равным выч. значению
         Camera.main.orthographicSize = calc_len;
