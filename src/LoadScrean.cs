@@ -236,7 +236,7 @@ public class LoadScrean : MonoBehaviour {
 
 
 			// The scene index is captured before the key is reset to 0 below.
-			int tempS = PlayerPrefs.GetInt ("_BossLevel");
+			int bossScene = PlayerPrefs.GetInt ("_BossLevel");
 
 			// Boss scene 4 belongs to the first area. Scenes 9, 10, 11 and 12 map to areas 2 to 5
 			// in the same way. Any other positive value still loads that scene, but without
@@ -459,7 +459,7 @@ public class LoadScrean : MonoBehaviour {
 
 			// Starts an asynchronous load by build index. The allowSceneActivation toggles run
 			// only when the load has already completed by this point.
-			AsyncOperation async = Application.LoadLevelAsync (tempS);
+			AsyncOperation async = Application.LoadLevelAsync (bossScene);
 			if (async.isDone)
 			{
 				async.allowSceneActivation=false;
