@@ -85,17 +85,17 @@ public class Jump_b : MonoBehaviour {
 				if (NotSound) {
 					BigSu.GetComponent<AudioSource>().volume = 0;
 					AudioObj.GetComponent<AudioSource>().volume = 0;
-					musicGame.GetComponent<MusicGame> ().MainShip_Audio.GetComponent<AudioSource>().volume = 0;
+					musicGame.MainShip_Audio.GetComponent<AudioSource>().volume = 0;
 					AudioSea.GetComponent<AudioSource>().volume = 0;
 				}
 				if (YesSound) {
 					BigSu.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("_SoundVolume");
 					AudioObj.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("_SoundVolume");
-					musicGame.GetComponent<MusicGame> ().MainShip_Audio.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("_SoundVolume");
+					musicGame.MainShip_Audio.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("_SoundVolume");
 					AudioSea.SetActive(true);
 					AudioSea.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("_SoundVolume");
 				}
-				Pause_Audio.GetComponent<AudioSource> ().clip = musicGame.GetComponent<MusicGame> ().Click;
+				Pause_Audio.GetComponent<AudioSource> ().clip = musicGame.Click;
 				// The click is panned toward the side of the screen the button is on: x below 0
 				// gives -0.8, otherwise 0.8.
 				if (gameObject.transform.position.x < 0) {
@@ -188,13 +188,13 @@ public class Jump_b : MonoBehaviour {
 		if (NotSound) {
 			BigSu.GetComponent<AudioSource>().volume = 0;
 			AudioObj.GetComponent<AudioSource>().volume = 0;
-			musicGame.GetComponent<MusicGame> ().MainShip_Audio.GetComponent<AudioSource>().volume = 0;
+			musicGame.MainShip_Audio.GetComponent<AudioSource>().volume = 0;
 			AudioSea.GetComponent<AudioSource>().volume = 0;
 		}
 		if (YesSound) {
 			BigSu.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("_SoundVolume");
 			AudioObj.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("_SoundVolume");
-			musicGame.GetComponent<MusicGame> ().MainShip_Audio.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("_SoundVolume");
+			musicGame.MainShip_Audio.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("_SoundVolume");
 			AudioSea.SetActive(true);
 			AudioSea.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("_SoundVolume");
 		}
@@ -294,17 +294,17 @@ public class Jump_b : MonoBehaviour {
 				if (NotSound) {
 					BigSu.GetComponent<AudioSource>().volume = 0;
 					AudioObj.GetComponent<AudioSource>().volume = 0;
-					musicGame.GetComponent<MusicGame> ().MainShip_Audio.GetComponent<AudioSource>().volume = 0;
+					musicGame.MainShip_Audio.GetComponent<AudioSource>().volume = 0;
 					AudioSea.GetComponent<AudioSource>().volume = 0;
 				}
 				if (YesSound) {
 					BigSu.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("_SoundVolume");
 					AudioObj.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("_SoundVolume");
-					musicGame.GetComponent<MusicGame> ().MainShip_Audio.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("_SoundVolume");
+					musicGame.MainShip_Audio.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("_SoundVolume");
 					AudioSea.SetActive(true);
 					AudioSea.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("_SoundVolume");
 				}
-				Pause_Audio.GetComponent<AudioSource> ().clip = musicGame.GetComponent<MusicGame> ().Click;
+				Pause_Audio.GetComponent<AudioSource> ().clip = musicGame.Click;
 				if (gameObject.transform.position.x < 0) {
 					Pause_Audio.GetComponent<AudioSource> ().panStereo = -0.8f;
 				} else {
