@@ -21,8 +21,8 @@ public class Settings_b : MonoBehaviour {
     public int NumButton;
 
     // Язык игры:
-    // 0 = Английский
-    // 1 = Русский
+    // 0 = Русский
+    // 1 = Английский
     public int MyLang;
 
     private MusicGame musicGame;
