@@ -13,7 +13,7 @@ public class CreateThisLevel : MonoBehaviour {
         // null.
         gamePrefabs = GameObject.Find("Prefabs").GetComponent<GamePrefabs>();
         // Spawns the main-scene level at this object's pose; the returned instance is not kept.
-        GameObject createLevel = (GameObject)GameObject.Instantiate(gamePrefabs.MainScenLevel, gameObject.transform.position, gameObject.transform.rotation);
+        GameObject.Instantiate(gamePrefabs.MainScenLevel, gameObject.transform.position, gameObject.transform.rotation);
     }
     void Update()
     {
