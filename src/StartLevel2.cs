@@ -191,7 +191,7 @@ public class StartLevel2 : MonoBehaviour
 			}
 			// Thresholds below are seconds of unpaused time, e.g. Step4 at MyTime < 91 fires 9
 			// seconds in.
-			MyTime -= 1f*1f*Time.deltaTime;
+			MyTime -= Time.deltaTime;
 			if (!Step1)
 			{
 				// Fires on the first unpaused frame, since MyTime starts at 100 and has just been
