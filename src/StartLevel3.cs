@@ -63,9 +63,9 @@ public class StartLevel3 : MonoBehaviour
             int index1 = 2;
             int index2 = Random.Range(0, TotalBirdflock);
 
-            Vector3 Hjk=Birdflock[index1].transform.position;
+            Vector3 tempPos=Birdflock[index1].transform.position;
             Birdflock[index1].transform.position = Birdflock[index2].transform.position;
-            Birdflock[index2].transform.position = Hjk;
+            Birdflock[index2].transform.position = tempPos;
 
         }
 
@@ -225,7 +225,7 @@ public class StartLevel3 : MonoBehaviour
         if(Boss)
         {
          // Only the first change is time-based at 93.2; both later changes need MyTime below 10,
-         // so 2 follows 1 a frame after it.
+         // so 3 follows 2 a frame after it.
          if (StepGun == 0 && MyTime < 93.2f)
             {
                 StepGun = 1;
