@@ -72,7 +72,7 @@ public class StartLevel5 : MonoBehaviour {
 
         // Always reads slot 2, so Birdflock needs at least three entries.
         int one = 2;
-        int two = Random.Range(0, TotalBirdflock);
+        Random.Range(0, TotalBirdflock);
         Vector3 temporary = Birdflock[one].transform.position;
         
     }
