@@ -60,10 +60,10 @@ public class PTC_main : MonoBehaviour
 	private LevelCreate levelCreate;
 
 	/// <summary>
-	/// Despite the name, this sets every SpriteRenderer in Renders[0..totalRenderer) to rend, so
+	/// Sets every SpriteRenderer in Renders[0..totalRenderer) to rend, so
 	/// true shows them; totalRenderer must not exceed Renders.Length or the loop throws.
 	/// </summary>
-	private void Renderer_off(bool rend)
+	private void Renderer_switch(bool rend)
 	{
 		for (int i=0; i<totalRenderer; i++)
 		{
@@ -104,10 +104,10 @@ public class PTC_main : MonoBehaviour
 			Debug.Log(levelCreate.AudioEcho[3].GetComponent<AudioSource>().clip);
 		}
 		levelCreate.GoLevelMusic();
-		Renderer_off(true);
+		Renderer_switch(true);
 		// Z of 0 puts the particle holders back in the playing plane and, because 0 is not above
 		// 1, re-enables their AudioSources.
-		Particle_off(0);
+		Particle_depth(0);
 
 		levelCreate.Pause = false;
 		gameObject.SetActive(false);
@@ -203,10 +203,10 @@ public class PTC_main : MonoBehaviour
 	}
 
 	/// <summary>
-	/// rend is written as the world Z of every ForParticle object; any value above 1 also mutes
+	/// posZ is written as the world Z of every ForParticle object; any value above 1 also mutes
 	/// their AudioSources. Start passes 1000 to push them out of view.
 	/// </summary>
-	private void Particle_off(float rend)
+	private void Particle_depth(float posZ)
 	{
 		for (int i=0; i<totalParticle; i++)
 		{
@@ -214,14 +214,14 @@ public class PTC_main : MonoBehaviour
 				{
 				if (ForParticle[i].GetComponent<AudioSource>())
 					{
-						if (rend>1)
+						if (posZ>1)
 						{
 							ForParticle[i].GetComponent<AudioSource>().enabled = false;
 						} else {
 							ForParticle[i].GetComponent<AudioSource>().enabled = true;
 						}
 					}
-				ForParticle[i].transform.position = new Vector3(ForParticle[i].transform.position.x,ForParticle[i].transform.position.y,rend);
+				ForParticle[i].transform.position = new Vector3(ForParticle[i].transform.position.x,ForParticle[i].transform.position.y,posZ);
 				}
 		}
 	}
@@ -338,8 +338,8 @@ public class PTC_main : MonoBehaviour
 			Achievements[4].SetActive(true);
 		}
 		// Gameplay visuals are hidden and the level paused until PlayRaund reverses these steps.
-		Renderer_off(false);
-		Particle_off(1000);
+		Renderer_switch(false);
+		Particle_depth(1000);
 		levelCreate.Pause = true;
 
 		AirCraft.SetActive(false);
