@@ -290,25 +290,25 @@ public class BonusBox : MonoBehaviour {
 				GameObject Boom0= Instantiate(levelCreate.Boom,levelCreate.NowRoofs[i].GetComponent<HouseWall>().Next.transform.position,levelCreate.NowRoofs[i].GetComponent<HouseWall>().Next.transform.rotation) as GameObject;
 				Boom0.transform.parent=levelCreate.MainHouses.transform;
 				//общий код
-				GameObject PrefPreVal = Instantiate(levelCreate.PrefFire,levelCreate.NowRoofs[i].GetComponent<HouseWall>().Next.transform.position,levelCreate.NowRoofs[i].GetComponent<HouseWall>().Next.transform.rotation) as GameObject;
-				PrefPreVal.transform.parent=levelCreate.MainHouses.transform;
-				PrefPreVal.GetComponent<HouseWall>().First=levelCreate.NowRoofs[i];//возможно следующий ход строчки
-				PrefPreVal.GetComponent<HouseWall>().MyFloor=levelCreate.NowRoofs[i].GetComponent<HouseWall>().MyFloor-1;
-				PrefPreVal.GetComponent<HouseWall>().NumberRange=levelCreate.NowRoofs[i].GetComponent<HouseWall>().NumberRange;
-				PrefPreVal.GetComponent<HouseWall>().HiddenWall=levelCreate.NowRoofs[i].GetComponent<HouseWall>().Next;
-				PrefPreVal.GetComponent<HouseWall>().Next=PrefPreVal.GetComponent<HouseWall>().HiddenWall.GetComponent<HouseWall>().Next;//возможно следующий ход строчки
-				levelCreate.NowFlame[PrefPreVal.GetComponent<HouseWall>().NumberRange]=PrefPreVal;
+				GameObject NewFire = Instantiate(levelCreate.PrefFire,levelCreate.NowRoofs[i].GetComponent<HouseWall>().Next.transform.position,levelCreate.NowRoofs[i].GetComponent<HouseWall>().Next.transform.rotation) as GameObject;
+				NewFire.transform.parent=levelCreate.MainHouses.transform;
+				NewFire.GetComponent<HouseWall>().First=levelCreate.NowRoofs[i];//возможно следующий ход строчки
+				NewFire.GetComponent<HouseWall>().MyFloor=levelCreate.NowRoofs[i].GetComponent<HouseWall>().MyFloor-1;
+				NewFire.GetComponent<HouseWall>().NumberRange=levelCreate.NowRoofs[i].GetComponent<HouseWall>().NumberRange;
+				NewFire.GetComponent<HouseWall>().HiddenWall=levelCreate.NowRoofs[i].GetComponent<HouseWall>().Next;
+				NewFire.GetComponent<HouseWall>().Next=NewFire.GetComponent<HouseWall>().HiddenWall.GetComponent<HouseWall>().Next;//возможно следующий ход строчки
+				levelCreate.NowFlame[NewFire.GetComponent<HouseWall>().NumberRange]=NewFire;
 
 				if (levelCreate.NowRoofs[i].GetComponent<HouseWall>().Next) {if (levelCreate.NowRoofs[i].GetComponent<HouseWall>().Next.GetComponent<HouseWall>().Next!=null)
-					{PrefPreVal.GetComponent<HouseWall>().Next=levelCreate.NowRoofs[i].GetComponent<HouseWall>().Next.GetComponent<HouseWall>().Next;
-					}else {PrefPreVal.GetComponent<HouseWall>().root = true;}}
+					{NewFire.GetComponent<HouseWall>().Next=levelCreate.NowRoofs[i].GetComponent<HouseWall>().Next.GetComponent<HouseWall>().Next;
+					}else {NewFire.GetComponent<HouseWall>().root = true;}}
 
 				levelCreate.NowRoofs[i].GetComponent<HouseWall>().Next.SetActive(false);
 				levelCreate.NowRoofs[i].SetActive(false);
 
 				// The fire piece is stored under its NumberRange, so NowRoofs and NowFlame point
 				// at the same object after the hit.
-				levelCreate.NowRoofs[PrefPreVal.GetComponent<HouseWall>().NumberRange]=PrefPreVal; //возможно следующий ход строчки      
+				levelCreate.NowRoofs[NewFire.GetComponent<HouseWall>().NumberRange]=NewFire; //возможно следующий ход строчки      
 				levelCreate.Number_of_wall--;
 			}else {
 				levelCreate.TotalNumGeneral--;
@@ -340,26 +340,26 @@ public class BonusBox : MonoBehaviour {
 	{if (levelCreate.NowFlame[i]) {levelCreate.Houses[levelCreate.NowFlame[i].GetComponent<HouseWall>().NumberRange].GetComponent<House>().WallThisHouse++;
 			if (levelCreate.NowFlame[i].GetComponent<HouseWall>().First){levelCreate.AllHouses--;
 				//общий код, а в д¤и-строчка новый код
-				GameObject hGo=levelCreate.NowFlame[i];
+				GameObject OldFire=levelCreate.NowFlame[i];
 				levelCreate.NowFlame[i].GetComponent<HouseWall>().First.SetActive(true);//+новая строка
 				//общий код
 				GameObject Glavn=levelCreate.NowFlame[i].GetComponent<HouseWall>().First;
 				levelCreate.NowFlame[i].GetComponent<HouseWall>().HiddenWall.SetActive(true);
-				GameObject PrefPreVal = Instantiate(levelCreate.PrefFire,Glavn.transform.position,Glavn.transform.rotation) as GameObject;
-				PrefPreVal.transform.parent=levelCreate.MainHouses.transform;
+				GameObject NewFire = Instantiate(levelCreate.PrefFire,Glavn.transform.position,Glavn.transform.rotation) as GameObject;
+				NewFire.transform.parent=levelCreate.MainHouses.transform;
 				// Weather 2 switches the new fire piece's smoke to rain mode.
-				if (levelCreate.Weather==2){PrefPreVal.GetComponent<Smoke>().Rain = true;} 
+				if (levelCreate.Weather==2){NewFire.GetComponent<Smoke>().Rain = true;} 
 
-				PrefPreVal.GetComponent<HouseWall>().First=Glavn.GetComponent<HouseWall>().First;//возможно следующий ход строчки
-				PrefPreVal.GetComponent<HouseWall>().MyFloor=levelCreate.NowRoofs[i].GetComponent<HouseWall>().MyFloor+1;
-				PrefPreVal.GetComponent<HouseWall>().NumberRange=Glavn.GetComponent<HouseWall>().NumberRange;
-				PrefPreVal.GetComponent<HouseWall>().HiddenWall=Glavn.GetComponent<HouseWall>().HiddenWall;
-				PrefPreVal.GetComponent<HouseWall>().Next=Glavn.GetComponent<HouseWall>().Next;
+				NewFire.GetComponent<HouseWall>().First=Glavn.GetComponent<HouseWall>().First;//возможно следующий ход строчки
+				NewFire.GetComponent<HouseWall>().MyFloor=levelCreate.NowRoofs[i].GetComponent<HouseWall>().MyFloor+1;
+				NewFire.GetComponent<HouseWall>().NumberRange=Glavn.GetComponent<HouseWall>().NumberRange;
+				NewFire.GetComponent<HouseWall>().HiddenWall=Glavn.GetComponent<HouseWall>().HiddenWall;
+				NewFire.GetComponent<HouseWall>().Next=Glavn.GetComponent<HouseWall>().Next;
 
-				levelCreate.NowFlame[PrefPreVal.GetComponent<HouseWall>().NumberRange]=PrefPreVal;
-				levelCreate.NowRoofs[PrefPreVal.GetComponent<HouseWall>().NumberRange]=PrefPreVal; //возможно следующий ход строчки      
+				levelCreate.NowFlame[NewFire.GetComponent<HouseWall>().NumberRange]=NewFire;
+				levelCreate.NowRoofs[NewFire.GetComponent<HouseWall>().NumberRange]=NewFire; //возможно следующий ход строчки      
 				levelCreate.Number_of_wall++;
-				Glavn.SetActive(false);hGo.SetActive(false);
+				Glavn.SetActive(false);OldFire.SetActive(false);
 			}
 		}
 
@@ -467,7 +467,7 @@ public class BonusBox : MonoBehaviour {
 			if ((!Napalm_Go)&&(MyTime<98)) {Napalm_Go=true;
 				gameObject.GetComponent<SpriteRenderer>().enabled=false;
 				//код медленного разрушения для Напалма
-				GameObject Glit= Instantiate(SlowDestruction,MyShip.GetComponent<Aircraft>().CentrPref.transform.position,MyShip.GetComponent<Aircraft>().CentrPref.transform.rotation) as GameObject;Glit.GetComponent<SlowDestruction>().BoxBonus=gameObject;Glit.GetComponent<SlowDestruction>().Napalm=true;Glit.GetComponent<SlowDestruction>().MyTimerEnd=98;}
+				GameObject Destruction= Instantiate(SlowDestruction,MyShip.GetComponent<Aircraft>().CentrPref.transform.position,MyShip.GetComponent<Aircraft>().CentrPref.transform.rotation) as GameObject;Destruction.GetComponent<SlowDestruction>().BoxBonus=gameObject;Destruction.GetComponent<SlowDestruction>().Napalm=true;Destruction.GetComponent<SlowDestruction>().MyTimerEnd=98;}
 			if (MyTime<96){levelCreate.Bonus_go=false;
 				MyShip.GetComponent<Animator>().enabled=true;MyTime=100;gameObject.SetActive(false);levelCreate.NowBonus=false;
 				Napalm =false;}}
@@ -488,7 +488,7 @@ public class BonusBox : MonoBehaviour {
 				levelCreate.BackGround.GetComponent<Animator>().enabled=true;
 				levelCreate.BackGround.GetComponent<StopAnimatorPause>().enabled=true;//часть
 				//код медленного разрушения для Землетриясения
-				GameObject Glit= Instantiate(SlowDestruction,MyShip.GetComponent<Aircraft>().CentrPref.transform.position,MyShip.GetComponent<Aircraft>().CentrPref.transform.rotation) as GameObject;Glit.GetComponent<SlowDestruction>().BoxBonus=gameObject;Glit.GetComponent<SlowDestruction>().Earthquake=true;Glit.GetComponent<SlowDestruction>().MyTimerEnd=97.5f;}
+				GameObject Destruction= Instantiate(SlowDestruction,MyShip.GetComponent<Aircraft>().CentrPref.transform.position,MyShip.GetComponent<Aircraft>().CentrPref.transform.rotation) as GameObject;Destruction.GetComponent<SlowDestruction>().BoxBonus=gameObject;Destruction.GetComponent<SlowDestruction>().Earthquake=true;Destruction.GetComponent<SlowDestruction>().MyTimerEnd=97.5f;}
 			if (MyTime<96){levelCreate.Bonus_go=false;
 				MyShip.GetComponent<Animator>().enabled=true;MyTime=100;gameObject.SetActive(false);levelCreate.NowBonus=false;
 				levelCreate.MainHouses.GetComponent<Animator>().enabled=false;
@@ -502,11 +502,11 @@ public class BonusBox : MonoBehaviour {
 			// Engineers_Go is shared with MegaEngineers and is never reset here. This box reaches
 			// it only once because it is deactivated at the end.
 			if ((!Engineers_Go)&&(MyTime<100)) {gameObject.GetComponent<BoxCollider2D>().enabled=false;
-				GameObject Engine= Instantiate(levelCreate.Engineers,MyShip.GetComponent<Aircraft>().CentrPref.transform.position,MyShip.GetComponent<Aircraft>().CentrPref.transform.rotation) as GameObject;
+				GameObject Crew= Instantiate(levelCreate.Engineers,MyShip.GetComponent<Aircraft>().CentrPref.transform.position,MyShip.GetComponent<Aircraft>().CentrPref.transform.rotation) as GameObject;
 				Engineers_Go=true;
 				// The engineers object gets this box so it can reach DestroyLine and RecoveryLine.
-				Engine.GetComponent<SubmitGO>().Next.GetComponent<Engineers>().BonusBox=gameObject;
-				NowBonusObject=Engine;
+				Crew.GetComponent<SubmitGO>().Next.GetComponent<Engineers>().BonusBox=gameObject;
+				NowBonusObject=Crew;
 			}
 
 			if (MyTime<99.5f){
@@ -523,8 +523,8 @@ public class BonusBox : MonoBehaviour {
 		if (MegaEngineers){
 			if (!levelCreate.Pause) {MyTime-=Time.fixedDeltaTime;}//время
 			if ((!Engineers_Go)&&(MyTime<100)) {gameObject.GetComponent<BoxCollider2D>().enabled=false;
-				GameObject Engine= Instantiate(levelCreate.MegaEngineers,MyShip.GetComponent<Aircraft>().CentrPref.transform.position,MyShip.GetComponent<Aircraft>().CentrPref.transform.rotation) as GameObject;
-				Engineers_Go=true;Engine.GetComponent<SubmitGO>().Next.GetComponent<Engineers>().BonusBox=gameObject;NowBonusObject=Engine;
+				GameObject Crew= Instantiate(levelCreate.MegaEngineers,MyShip.GetComponent<Aircraft>().CentrPref.transform.position,MyShip.GetComponent<Aircraft>().CentrPref.transform.rotation) as GameObject;
+				Engineers_Go=true;Crew.GetComponent<SubmitGO>().Next.GetComponent<Engineers>().BonusBox=gameObject;NowBonusObject=Crew;
 			}
 
 			if (MyTime<99.5f){gameObject.GetComponent<SpriteRenderer>().enabled=false;}
@@ -542,8 +542,8 @@ public class BonusBox : MonoBehaviour {
 				levelCreate.AudioEcho[1].GetComponent<AudioSource>().volume=PlayerPrefs.GetFloat("_SoundVolume");
 				levelCreate.AudioEcho[1].GetComponent<AudioSource>().Play();
 
-				GameObject Val = Instantiate(MyShip.GetComponent<Aircraft>().Whirlwind,MyShip.GetComponent<Aircraft>().CentrPref.transform.position,MyShip.GetComponent<Aircraft>().CentrPref.transform.rotation) as GameObject;NowBonusObject=Val;
-				Val.GetComponent<MyTimer>().EndTime=95;Val.GetComponent<MyTimer>().Bonus=true;Whirlwind_pref_Up=true;
+				GameObject Whirl = Instantiate(MyShip.GetComponent<Aircraft>().Whirlwind,MyShip.GetComponent<Aircraft>().CentrPref.transform.position,MyShip.GetComponent<Aircraft>().CentrPref.transform.rotation) as GameObject;NowBonusObject=Whirl;
+				Whirl.GetComponent<MyTimer>().EndTime=95;Whirl.GetComponent<MyTimer>().Bonus=true;Whirlwind_pref_Up=true;
 			}
 
 
@@ -580,8 +580,8 @@ public class BonusBox : MonoBehaviour {
 				levelCreate.AudioEcho[1].GetComponent<AudioSource>().Play();
 
 
-				GameObject Valid = Instantiate(MyShip.GetComponent<Aircraft>().LM,MyShip.GetComponent<Aircraft>().CentrPref.transform.position,MyShip.GetComponent<Aircraft>().CentrPref.transform.rotation) as GameObject;NowBonusObject=Valid;
-				Valid.GetComponent<MyTimer>().EndTime=95;Valid.GetComponent<MyTimer>().Bonus=true;LM_Up=true;}
+				GameObject MagnetRay = Instantiate(MyShip.GetComponent<Aircraft>().LM,MyShip.GetComponent<Aircraft>().CentrPref.transform.position,MyShip.GetComponent<Aircraft>().CentrPref.transform.rotation) as GameObject;NowBonusObject=MagnetRay;
+				MagnetRay.GetComponent<MyTimer>().EndTime=95;MagnetRay.GetComponent<MyTimer>().Bonus=true;LM_Up=true;}
 
 			// The descent animation is skipped when _Descentless is set to a nonzero value. Down
 			// is set either way, so the check runs once.
