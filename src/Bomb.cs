@@ -176,7 +176,7 @@ public class Bomb : MonoBehaviour
             levelCreate.Bonuses[_bonus] = true;
             return _bonus;
         }
-        // Fallback after eight tries: the slot is reused even if already marked.
+        // Fallback after seven tries: the slot is reused even if already marked.
         levelCreate.Bonuses[_bonus] = true;
         return _bonus;
 
@@ -249,14 +249,14 @@ public class Bomb : MonoBehaviour
             GameObject Exploin;
             // Ground explosions are placed at a fixed height of -4.5 under the bomb. Barrier_a
             // instead uses the barrier's own position, and gives no ground score or miss count.
-            Vector3 Ext2 = new Vector3(gameObject.transform.position.x, -4.5f, gameObject.transform.position.z);
+            Vector3 GroundPos = new Vector3(gameObject.transform.position.x, -4.5f, gameObject.transform.position.z);
             if(other.name == "Barrier_a")
             {
                 Exploin = Instantiate(levelCreate.Boom, other.gameObject.transform.position, other.gameObject.transform.rotation) as GameObject;
             }
             else
             {
-                Exploin = Instantiate(levelCreate.Boom, Ext2, gameObject.transform.rotation) as GameObject;
+                Exploin = Instantiate(levelCreate.Boom, GroundPos, gameObject.transform.rotation) as GameObject;
             }
             // In this branch the parent is set only when MainHouses exists; the other branches
             // assume it does.
@@ -338,9 +338,9 @@ public class Bomb : MonoBehaviour
             GameObject Exploin1 = Instantiate(levelCreate.Boom, other.gameObject.transform.position, other.gameObject.transform.rotation) as GameObject; //запускаем взрыв.
             Exploin1.transform.parent = levelCreate.MainHouses.transform;
 
-            GameObject S_Box = Instantiate(levelCreate.BooomBonusBox,//Запускаем взрыв BoomBonus
+            GameObject Box_Boom = Instantiate(levelCreate.BooomBonusBox,//Запускаем взрыв BoomBonus
                 other.gameObject.transform.position, other.gameObject.transform.rotation) as GameObject;
-            S_Box.transform.parent = levelCreate.MainHouses.transform;
+            Box_Boom.transform.parent = levelCreate.MainHouses.transform;
 
             Exploin1.GetComponent<MyTimer>().Bomb = true; //запускаем таймер на удаление бонуса и взрыва
             Exploin1.GetComponent<MyTimer>().EndTime = 98;
