@@ -178,7 +178,7 @@ public class House : MonoBehaviour
 
                     this.gameObject.GetComponent<HouseWall>().NumberRange = NumberRange;
 
-                    // First points one clone up, so a[a+1] needs BF at most 8 to stay inside the
+                    // First points one clone up, so Houses[a + 1] needs BF at most 8 to stay inside the
                     // nine clones.
                     Houses[a].GetComponent<HouseWall>().First = Houses[a + 1];
                     Houses[a].GetComponent<HouseWall>().NumberRange = NumberRange;
