@@ -173,7 +173,7 @@ public class Aircraft : MonoBehaviour {
                     {
                         Ship.transform.position = new Vector3(Ship.transform.position.x, Ship.transform.position.y - StepDown, Ship.transform.position.z);
                         // NowHeight starts at 11 and drops once per descent. It sets the landing
-                        // bonus below.
+                        // bonus in Plane_Landing.
                         NowHeight--;
                     }
 
