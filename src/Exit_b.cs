@@ -58,9 +58,9 @@ public class Exit_b : MonoBehaviour {
 			// Clearing the "Music" clip stops the level track; the click goes through Pause_Audio,
 			// so it is not affected.
 			GameObject.Find ("Music").GetComponent<AudioSource> ().clip = null;
-			musicGame.GetComponent<MusicGame> ().Pause_Audio.GetComponent<AudioSource> ().clip = musicGame.GetComponent<MusicGame> ().Click;
-			musicGame.GetComponent<MusicGame> ().Pause_Audio.GetComponent<AudioSource> ().panStereo = -0.8f;
-			musicGame.GetComponent<MusicGame> ().Pause_Audio.GetComponent<AudioSource> ().Play ();
+			musicGame.Pause_Audio.GetComponent<AudioSource> ().clip = musicGame.Click;
+			musicGame.Pause_Audio.GetComponent<AudioSource> ().panStereo = -0.8f;
+			musicGame.Pause_Audio.GetComponent<AudioSource> ().Play ();
 			// Round and boss progress are zeroed before the scene change so the next run starts
 			// from round 0.
 			PlayerPrefs.SetInt ("_MyRound", 0);
